@@ -1565,7 +1565,7 @@ namespace Galvirel.Applications.BlogObjects
                 CredentialsRequestedEventHandler credentialsRequestedEventHandler = new CredentialsRequestedEventHandler(Drop_CredentialsRequested);
                 pub.CredentialsRequested += credentialsRequestedEventHandler;
 
-                PostResult asp = null;
+                PostResult asp;
                 try
                 {
                   // A failure thrown by the drop is turned into a failed DropArticle result
@@ -1575,7 +1575,7 @@ namespace Galvirel.Applications.BlogObjects
                 }
                 catch (System.Exception e)
                 {
-                  asp = new PostResult(PostResultType.DropArticle, pub, this, false, false, "", e.Message, new PostResult[0]);
+                  asp = new PostResult(PostResultType.ArticleDrop, pub, this, false, false, "", e.Message, new PostResult[0]);
                 }
 
                 if (asp.PostSuccess)

@@ -71,9 +71,9 @@ namespace Galvirel.Applications.BlogObjects
 
 		public Blog(string blogFile)
 		{
+			// Load runs RunInit itself.
 			this.Load(blogFile);
 			this.bDirty=false;
-			RunInit();
 		}
 
 		~Blog()
@@ -1121,7 +1121,7 @@ namespace Galvirel.Applications.BlogObjects
 		}
 		public object Eval(string expression)
 		{
-			if(this.ScriptControl==null)
+			if(this.scr==null)
 			{
 				this.ScriptControl = new ScriptControlClass();
 				Util.ResetScriptControl(this.ScriptControl, Util.CommonScriptControl.Language, this, null, null, null, new DictionaryEntry[] {});
@@ -1634,7 +1634,7 @@ namespace Galvirel.Applications.BlogObjects
 			if(dropNode.OwnerDocument != this.DropsNode.OwnerDocument)
 				newDropNode = DropsNode.OwnerDocument.ImportNode(dropNode, true);
 			string newId = Util.CreateId("DROP");
-			Galvirel.XmlUtil.SetXmlAttribute(newDropNode, "id", newId);
+			Galvirel.XmlUtil.SetXmlAttribute(newDropNode, "dropId", newId);
 			this.DropsNode.AppendChild(newDropNode);
 			return this.Drops[newId];
 		}
@@ -1986,7 +1986,7 @@ namespace Galvirel.Applications.BlogObjects
 								}
 								catch(Exception ex)
 								{
-									result = new PostResult(PostResultType.Error, d, null, false, false, "", ex.Message);
+									result = new PostResult(PostResultType.BlogDrop, d, null, false, false, "", ex.Message);
 								}
 
 								d.UserSelectedArticles = null;

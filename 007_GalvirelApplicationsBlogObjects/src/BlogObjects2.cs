@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using Galvirel;
 using Galvirel.Collections;
-using CookComputing.XmlRpc;
 using System.Text.RegularExpressions;
 
 /**

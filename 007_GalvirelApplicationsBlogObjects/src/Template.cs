@@ -9,7 +9,6 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.IO;
 
-using BlogObjects;
 
 using Galvirel.Collections;
 using Galvirel;
@@ -171,7 +170,8 @@ namespace Galvirel.Applications.BlogObjects
 				cs.Load(style, null, ev);
 				XsltArgumentList xsltArgumentList = new XsltArgumentList();
 				
-				XmlReader xsl_transform_result = cs.Transform(blog.BlogNode, xsltArgumentList, null);
+				XmlReader xsl_transform_result = cs.Transform(blog.BlogNode, xsltArgumentList, (XmlResolver)null);
+				xsl_transform_result.MoveToContent();
 				tmpl = xsl_transform_result.ReadOuterXml();
 			}
 			else if(lang == "blogger" || lang == "bloggercompatible" || lang == "powerblogtemplate" || lang == "")

@@ -95,3 +95,8 @@ namespace Galvirel.XmlRpc
 		}
 	}
 }
+
+namespace Galvirel.XmlRpc.Attributes
+{
+	// Named by a using in XmlRpcService.2.cs; the attributes themselves live in Galvirel.XmlRpc.
+}

@@ -264,7 +264,7 @@ namespace Galvirel.XmlRpc
 					{
 						Uri tmpUri = uri;
 						string tmpMethod = Method;
-						object[] tmpParams = new object[]{Params};
+						object[] tmpParams = (object[])Params;
 						object response = Call(tmpUri, tmpMethod, tmpParams);
 						if(_Async_Response != null)
 						{

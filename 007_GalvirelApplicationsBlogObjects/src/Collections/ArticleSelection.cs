@@ -91,7 +91,7 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			}
 		}
 
-		public Galvirel.Applications.BlogObjects.Collections.ArticleFilter Filter
+		public ArticleFilter Filter
 		{
 			get{return filter;}
 			set{filter=value;}

@@ -3,7 +3,6 @@ using MSScriptControl;
 using System.Collections;
 using System.Windows.Forms;
 
-using XmlRpc;
 
 namespace Galvirel.Applications.BlogObjects.Collections
 {

@@ -1382,7 +1382,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
         public virtual PostResult PostArticle(Article article, bool publish) {
             this.Cancelled = false;
             if (this.PublishEnabled == false) {
-                return new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "PublishEnabled is false.", null);
+                return new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "PublishEnabled is false.");
             }
             if (article.DropReferences[this] != null) {
                 return this.UpdatePost(article, publish);
@@ -1662,7 +1662,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
         public virtual PostResult PublishBlog(PublishMode publishMode) {
             this.Cancelled = false;
             if (this.PublishEnabled == false) {
-                return new PostResult(PostResultType.BlogDrop, this, null, false, false, "", "PublishEnabled is false.", null);
+                return new PostResult(PostResultType.BlogDrop, this, null, false, false, "", "PublishEnabled is false.");
             }
             Blog blog = this.OwnerBlog;
             if (blog == null) {
@@ -1990,10 +1990,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
                         }
                     }
                     if (assem != null) {
-                        Type dType = assem.GetType(src, true);
+                        Type dType = assem.GetType(src, false);
                         if (dType == null) {
                             Type[] tList = assem.GetTypes();
-                            for (int e = 0; i < tList.Length; e++) {
+                            for (int e = 0; e < tList.Length; e++) {
                                 string c = ((Type)tList.GetValue(e)).FullName;
                                 if (c.IndexOf(src) > -1)
                                 {

@@ -4,7 +4,6 @@ using System.Reflection;
 
 using Galvirel.Applications;
 using Galvirel.Applications.BlogObjects;
-using Galvirel.Applications.BlogObjects.Config;
 using Galvirel.Threading;
 
 namespace Galvirel.Applications.BlogObjects.Publishing

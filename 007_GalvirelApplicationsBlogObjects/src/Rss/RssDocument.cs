@@ -5,7 +5,6 @@ using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
 using XmlValidator = Galvirel.XmlUtil;
-using Galvirel.Applications.BlogObjects.Encryption;
 using Galvirel.Applications.BlogObjects.Collections;
 
 namespace Galvirel.Applications.BlogObjects.Rss

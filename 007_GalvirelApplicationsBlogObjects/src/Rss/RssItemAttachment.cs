@@ -3,7 +3,6 @@ using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
 using XmlValidator = Galvirel.XmlUtil;
-using Galvirel.Applications.BlogObjects.Encryption;
 using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Rss;
 

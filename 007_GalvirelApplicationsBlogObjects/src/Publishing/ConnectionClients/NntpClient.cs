@@ -3,7 +3,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.IO;
 using System.Collections;
-using Util;
+using static Galvirel.Applications.BlogObjects.Util;
 
 namespace Galvirel.Applications.BlogObjects.Publishing.ConnectionClients
 {

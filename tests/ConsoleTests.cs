@@ -3,6 +3,7 @@ using System.IO;
 using Galvirel;
 using Galvirel.Applications.BlogObjects;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests
 {
@@ -11,30 +12,6 @@ namespace Tests
 	/// </summary>
 	public class ConsoleTests
 	{
-		/// <summary>
-		/// Runs the console over the given lines (an "exit" is added) and returns what it printed.
-		/// </summary>
-		public static string Run(params string[] lines)
-		{
-			return RunWithArgs(new string[0], lines);
-		}
-
-		public static string RunWithArgs(string[] args, params string[] lines)
-		{
-			Globals.WindowsUI = false;
-			StringWriter output = new StringWriter();
-			StringReader input = new StringReader(string.Join("\n", lines) + "\nexit\n");
-			new BlogCommander(input, output, output).Run(args, null, null, null, null);
-			return output.ToString();
-		}
-
-		public static string TempDir()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "blogtests-" + MiscUtil.RandomString(8, true));
-			Directory.CreateDirectory(dir);
-			return dir;
-		}
-
 		[Fact]
 		public void BlogCommandsSetAndShowTheBlog()
 		{

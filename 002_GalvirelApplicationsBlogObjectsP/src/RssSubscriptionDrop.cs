@@ -131,7 +131,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
                 // With no stored option, duplicates default to modifying the imported article; a
                 // stored name is matched case-insensitively and an unknown name throws.
                 if( setting == "" )
-                    return Blog.ImportDuplicateIdOption.ModifyImported;
+                    return Blog.ImportDuplicateIdOption.SideBySide;
                 else 
                     return (Blog.ImportDuplicateIdOption)Enum.Parse( typeof(Blog.ImportDuplicateIdOption), setting, true );
             }

@@ -34,7 +34,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 
 		public override string DefaultName{get{return "ActiveX Scripted Drop";}}
 
-		public override PublishMode DefaultPublishMode{get{return PublishMode.Preview;}}
+		public override PublishMode DefaultPublishMode{get{return PublishMode.NewModified;}}
 
 		private string[] suppScripts = null;
 
@@ -126,7 +126,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			string errorMessage="";
 			// Always reported as Success with an empty URL, whatever the script did; the
 			// accessibility flags are false here.
-			PostResult pr = new PostResult(PostResultType.Success,(Drop) this,article,urlAccessible,urlChecksOut,finalUrl,errorMessage,new PostResult[0]);
+			PostResult pr = new PostResult(PostResultType.ArticleDrop,(Drop) this,article,urlAccessible,urlChecksOut,finalUrl,errorMessage,new PostResult[0]);
 			RaisePublishArticleStopped(pr,publishMode,article);
 			return pr;
 		}
@@ -149,7 +149,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			bool urlChecksOut=true;
 			string finalUrl = "";
 			string errorMessage="";
-			PostResult pr = new PostResult(PostResultType.Success,(Drop) this,null,urlAccessible,urlChecksOut,finalUrl,errorMessage,new PostResult[0]);
+			PostResult pr = new PostResult(PostResultType.BlogDrop,(Drop) this,null,urlAccessible,urlChecksOut,finalUrl,errorMessage,new PostResult[0]);
 			RaisePublishBlogStopped(pr,publishMode);
 			return pr;
 		}

@@ -97,7 +97,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 
 
-		[UIPropertyAttribute("synchronize", "Synchronize on load", "bool")]
+		[Drop.UIProperty("synchronize", "Synchronize on load", "bool")]
 		public override bool SynchronizeOnLoad
 		{
 			get
@@ -114,7 +114,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 
 
-		[UIPropertyAttribute("url", "NNTP URL","string")]
+		[Drop.UIProperty("url", "NNTP URL","string")]
 		public override string Url
 		{
 			get	{ return base.Url; }
@@ -129,7 +129,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 
 
-		[UIPropertyAttribute("loginId", "Login ID", "string")]
+		[Drop.UIProperty("loginId", "Login ID", "string")]
 		public override string LoginId
 		{
 			get { return base.LoginId; }
@@ -137,7 +137,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 
 
-		[UIPropertyAttribute("password", "Password", "password")]
+		[Drop.UIProperty("password", "Password", "password")]
 		public override DropPassword Password
 		{
 			get { return base.Password; }
@@ -145,7 +145,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 
 
-		[UIPropertyAttribute("authenticate", "Server requires authentication", "bool")]
+		[Drop.UIProperty("authenticate", "Server requires authentication", "bool")]
 		public bool Authenticate
 		{
 			get { return MiscUtil.CBln(Settings["authenticate"]); }
@@ -153,7 +153,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 
 
-		[UIPropertyAttribute("syncInterval", "Refresh rate (minutes)", "int")]
+		[Drop.UIProperty("syncInterval", "Refresh rate (minutes)", "int")]
 		public int SyncInterval
 		{
 			get 
@@ -313,7 +313,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					art.Body = body;
 				}
 				// Pass it to the import factory.
-				OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Skip, blog);
+				OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Ignore, blog);
 			}
 			RaiseImportStopped();
 		}
@@ -349,7 +349,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					}
 				}
 				// Pass it to the import factory.
-				OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Skip, blog);
+				OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Ignore, blog);
 			}
 			RaiseImportStopped();
 		}
@@ -380,10 +380,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					art.Author = header.From;
 					art.Title = header.Subject;
 					art.Body = body;
-					art.BodyEncoding = Article.BodyTextEncoding.None;
+					art.BodyEncoding = Article.BodyTextEncoding.HTML;
 				}
 				// Pass it to the import factory.
-				OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Skip, blog);
+				OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Ignore, blog);
 			}
 			RaiseImportStopped();
 		}

@@ -356,7 +356,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.RssSubscriptionDrop
 		#region IDropConfigForm Members
 
 
-		public Galvirel.Applications.BlogObjects.Publishing.Drops.Drop Drop
+		public Galvirel.Applications.BlogObjects.Publishing.Drop Drop
 		{
 			get // get drop
 			{

@@ -226,7 +226,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			for(int i = 0; i < props.Length; i ++)
 			{
 				System.Reflection.PropertyInfo pi = (System.Reflection.PropertyInfo)props.GetValue(i);
-				pi.SetValue(pscr, scr.GetType().GetProperty(pi.Name).GetValue(scr, new object[]{}), new object[]{});
+				if(pi.CanWrite)
+					pi.SetValue(pscr, scr.GetType().GetProperty(pi.Name).GetValue(scr, new object[]{}), new object[]{});
 			}
 		}
 

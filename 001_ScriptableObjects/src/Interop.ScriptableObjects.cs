@@ -373,6 +373,16 @@ namespace ScriptableObjects {
     }
     
     /// <summary>
+    /// Transport protocol of the socket, read and written through get_Protocol and set_Protocol.
+    /// </summary>
+    public enum ProtocolConstants {
+        
+        sckTCPProtocol = 0,
+        
+        sckUDPProtocol = 1,
+    }
+    
+    /// <summary>
     /// Source (outgoing) event interface for the socket, exposed as pure IDispatch. Events are
     /// matched by DispId 1 to 7, so those numbers must stay as they are.
     /// </summary>
@@ -460,21 +470,17 @@ namespace ScriptableObjects {
     /// Delegates for the socket events. The ComVisible(false) attribute keeps them out of any
     /// exported type library, and each signature must mirror the matching __CSocket method.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnCloseEventHandler();
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnConnectEventHandler();
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnConnectionRequestEventHandler(
             [System.Runtime.InteropServices.InAttribute()] 
             int requestID);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnDataArrivalEventHandler(
             [System.Runtime.InteropServices.InAttribute()] 
@@ -484,7 +490,6 @@ namespace ScriptableObjects {
     /// Must keep the same ref parameters as __CSocket.OnError so that handler changes to
     /// Description and CancelDisplay flow back to the component.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnErrorEventHandler(
             [System.Runtime.InteropServices.InAttribute()] 
@@ -507,11 +512,9 @@ namespace ScriptableObjects {
             [System.Runtime.InteropServices.OutAttribute()] 
             ref bool CancelDisplay);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnSendCompleteEventHandler();
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((System.Int16)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void __CSocket_OnSendProgressEventHandler(
             [System.Runtime.InteropServices.InAttribute()] 

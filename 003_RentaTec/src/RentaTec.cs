@@ -138,6 +138,49 @@ namespace RentaTec
 		bool SaveToFile([In, MarshalAs(UnmanagedType.BStr)] string sFile);
 		[DispId(1610809368)]
 		bool LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string sFile);
+		/// <summary>
+		/// The properties and the item index the control wrapper reads; the DispIds are the
+		/// wrapper's, and get_ItemIndex takes the one id left free between the indexed properties.
+		/// </summary>
+		[DispId(1745027082)]
+		eilColourDepth SystemColourDepth { get; }
+		[DispId(1745027081)]
+		int IconSizeX { get; set; }
+		[DispId(1745027080)]
+		int IconSizeY { get; set; }
+		[DispId(1745027079)]
+		eilColourDepth ColourDepth { get; set; }
+		[DispId(1745027078)]
+		short ImageCount { get; }
+		[DispId(0)]
+		int hIml { get; }
+		[SpecialName, DispId(1745027077)]
+		int get_ItemIndex([In, MarshalAs(UnmanagedType.Struct)] object vKey);
+	}
+
+	/// <summary>
+	/// The coclass as callers name it: its default interface with the class's events.
+	/// </summary>
+	[ComImport, Guid("FD329516-408B-4A0C-B4F3-4349EADB75E4"), CoClass(typeof(WelreNiaClass))]
+	public interface WelreNia : _WelreNia, __WelreNia_Event
+	{
+	}
+
+	/// <summary>
+	/// The control's source interface; it declares no events, so the sink helper has nothing to
+	/// forward.
+	/// </summary>
+	[ComImport, Guid("2F942FF9-AC2C-4F7B-880B-CDE67927B3A6"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
+	public interface __WelreNia
+	{
+	}
+
+	/// <summary>
+	/// The managed event interface of the coclass, served by __WelreNia_EventProvider.
+	/// </summary>
+	[ComEventInterface(typeof(__WelreNia), typeof(__WelreNia_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	public interface __WelreNia_Event
+	{
 	}
 
 	/// <summary>
@@ -207,6 +250,27 @@ namespace RentaTec
 
 		[DispId(1610809368), MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern bool LoadFromFile([In, MarshalAs(UnmanagedType.BStr)] string sFile);
+
+		[DispId(1745027082)]
+		public virtual extern eilColourDepth SystemColourDepth { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(1745027081)]
+		public virtual extern int IconSizeX { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(1745027080)]
+		public virtual extern int IconSizeY { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(1745027079)]
+		public virtual extern eilColourDepth ColourDepth { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+		[DispId(1745027078)]
+		public virtual extern short ImageCount { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[DispId(0)]
+		public virtual extern int hIml { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+
+		[SpecialName, DispId(1745027077), MethodImpl(MethodImplOptions.InternalCall)]
+		public virtual extern int get_ItemIndex([In, MarshalAs(UnmanagedType.Struct)] object vKey);
 	}
 
 	[Guid("8D799071-4DED-487F-8B67-185DD9AA3708")]

@@ -48,6 +48,11 @@ namespace PBSubTimer
         [TypeLibFunc(64)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void PulseTimer();
+        /// <summary>
+        /// Raised through the __CTimer source interface; the runtime hands the subscription to
+        /// __CTimer_EventProvider.
+        /// </summary>
+        public virtual extern event __CTimer_ThatTimeEventHandler ThatTime;
     }
     /// <summary>
     /// Error codes the timer can raise, numbered upward from eeBaseTimer.

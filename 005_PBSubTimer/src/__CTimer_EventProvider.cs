@@ -78,9 +78,40 @@ namespace PBSubTimer
         {
             this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(pCPC));
         }
+        /// <summary>
+        /// __CTimer_Event.ThatTime, served by add_ThatTime and remove_ThatTime.
+        /// </summary>
+        event __CTimer_ThatTimeEventHandler __CTimer_Event.ThatTime
+        {
+            add { this.add_ThatTime(value); }
+            remove { this.remove_ThatTime(value); }
+        }
+        /// <summary>
+        /// Unadvises every sink still attached and releases the connection point.
+        /// </summary>
+        private void ReleaseSinks()
+        {
+            lock (this)
+            {
+                if (this.m_ConnectionPoint != null)
+                {
+                    int i = this.m_aEventSinkHelpers.Count;
+                    for (int j = 0; j < i; j++)
+                    {
+                        __CTimer_SinkHelper helper = ((__CTimer_SinkHelper)(this.m_aEventSinkHelpers[j]));
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                }
+            }
+        }
+        ~__CTimer_EventProvider()
+        {
+            this.ReleaseSinks();
+        }
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseSinks();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -1645,7 +1645,7 @@ namespace AxCyriFen
             {
                 throw new AxHost.InvalidActiveXStateException("get_HighlightForeColor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return AxHost.GetColorFromOleColor(this.ocx.HighlightForeColor);
+            return AxHost.GetColorFromOleColor(this.ocx.get_HighlightForeColor());
         }
 
         public virtual Color get_HighlightBackColor()
@@ -1654,7 +1654,7 @@ namespace AxCyriFen
             {
                 throw new AxHost.InvalidActiveXStateException("get_HighlightBackColor", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return AxHost.GetColorFromOleColor(this.ocx.HighlightBackColor);
+            return AxHost.GetColorFromOleColor(this.ocx.get_HighlightBackColor());
         }
 
         /// <summary>
@@ -1666,7 +1666,7 @@ namespace AxCyriFen
             {
                 throw new AxHost.InvalidActiveXStateException("get_BackgroundPicture", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return AxHost.GetPictureFromIPicture(this.ocx.BackgroundPicture);
+            return AxHost.GetPictureFromIPicture(this.ocx.get_BackgroundPicture());
         }
 
         public virtual void set_RowGroupStartColumn(int lRow, int param0)

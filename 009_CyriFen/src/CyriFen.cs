@@ -21,6 +21,25 @@ namespace CyriFen {
 		ecgHdrTextALignRight = 1
 	}
 
+	/// <summary>
+	/// Cell text placement: the Win32 DrawText format flags, combined with |. The cell default
+	/// 262176 is DT_SINGLELINE | DT_WORD_ELLIPSIS.
+	/// </summary>
+	public enum ECGTextAlignFlags {
+		DT_TOP = 0,
+		DT_LEFT = 0,
+		DT_CENTER = 1,
+		DT_RIGHT = 2,
+		DT_VCENTER = 4,
+		DT_BOTTOM = 8,
+		DT_WORDBREAK = 16,
+		DT_SINGLELINE = 32,
+		DT_NOPREFIX = 2048,
+		DT_PATH_ELLIPSIS = 16384,
+		DT_END_ELLIPSIS = 32768,
+		DT_WORD_ELLIPSIS = 262144
+	}
+
 	[Guid("FBC94293-91BC-49BF-AE05-58AA87D4EF80")]
 	public enum ECGScrollBarStyles {
 		ecgSbrRegular = 0,

@@ -178,61 +178,61 @@ namespace CyriFen
 	/// The delegates are hidden from COM and exist only so managed code can subscribe. Each
 	/// signature must match its event method in __PBGrid, including ref parameters.
 	/// </summary>
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_AfterMouseDownEventHandler([In][Out] ref short Button, [In][Out] ref short Shift, [In][Out] ref float x, [In][Out] ref float y, [In][Out] ref bool bDoDefault);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_CancelEditEventHandler();
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_ColumnClickEventHandler([In] int lCol);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_ColumnOrderChangedEventHandler();
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_ColumnWidthChangedEventHandler([In] int lCol, [In] int lWidth, [In][Out] ref bool bCancel);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_ColumnWidthChangingEventHandler([In] int lCol, [In] int lWidth, [In][Out] ref bool bCancel);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_ColumnWidthStartChangeEventHandler([In] int lCol, [In] int lWidth, [In][Out] ref bool bCancel);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_DblClickEventHandler([In] int lRow, [In] int lCol);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_HeaderRightClickEventHandler([In] float x, [In] float y);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_KeyDownEventHandler([In][Out] ref short KeyCode, [In][Out] ref short Shift, [In][Out] ref bool bDoDefault);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_KeyPressEventHandler([In][Out] ref short KeyAscii);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_KeyUpEventHandler([In][Out] ref short KeyCode, [In][Out] ref short Shift);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_MouseDownEventHandler([In][Out] ref short Button, [In][Out] ref short Shift, [In][Out] ref float x, [In][Out] ref float y, [In][Out] ref bool bDoDefault);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_MouseMoveEventHandler([In][Out] ref short Button, [In][Out] ref short Shift, [In][Out] ref float x, [In][Out] ref float y);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_MouseUpEventHandler([In][Out] ref short Button, [In][Out] ref short Shift, [In][Out] ref float x, [In][Out] ref float y);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_RequestEditEventHandler([In] int lRow, [In] int lCol, [In] short iKeyAscii, [In][Out] ref bool bCancel);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_RequestRowDataEventHandler([In] int lRow);
 
-	[ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_RequestRowEventHandler([In] int lRow, [In][MarshalAs(UnmanagedType.BStr)] string sKey, [In] bool bVisible, [In] int lHeight, [In] bool bGroupRow, [In][Out] ref bool bNoMoreRows);
 
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __PBGrid_SelectionChangeEventHandler([In] int lRow, [In] int lCol);
 
 	/// <summary>
@@ -330,5 +330,62 @@ namespace CyriFen
 		CCLOrderNone = 0,
 		CCLOrderAscending = 1,
 		CCLOrderDescending = 2
+	}
+
+	/// <summary>
+	/// The grid's managed event interface: one event per __PBGrid method, served by
+	/// __PBGrid_EventProvider.
+	/// </summary>
+	[ComEventInterface(typeof(__PBGrid), typeof(__PBGrid_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	public interface __PBGrid_Event
+	{
+		event __PBGrid_ColumnClickEventHandler ColumnClick;
+		event __PBGrid_ColumnWidthStartChangeEventHandler ColumnWidthStartChange;
+		event __PBGrid_ColumnWidthChangingEventHandler ColumnWidthChanging;
+		event __PBGrid_ColumnWidthChangedEventHandler ColumnWidthChanged;
+		event __PBGrid_HeaderRightClickEventHandler HeaderRightClick;
+		event __PBGrid_SelectionChangeEventHandler SelectionChange;
+		event __PBGrid_RequestEditEventHandler RequestEdit;
+		event __PBGrid_CancelEditEventHandler CancelEdit;
+		event __PBGrid_KeyDownEventHandler KeyDown;
+		event __PBGrid_KeyPressEventHandler KeyPress;
+		event __PBGrid_KeyUpEventHandler KeyUp;
+		event __PBGrid_MouseDownEventHandler MouseDown;
+		event __PBGrid_AfterMouseDownEventHandler AfterMouseDown;
+		event __PBGrid_MouseMoveEventHandler MouseMove;
+		event __PBGrid_MouseUpEventHandler MouseUp;
+		event __PBGrid_DblClickEventHandler DblClick;
+		event __PBGrid_RequestRowEventHandler RequestRow;
+		event __PBGrid_RequestRowDataEventHandler RequestRowData;
+		event __PBGrid_ColumnOrderChangedEventHandler ColumnOrderChanged;
+	}
+
+	/// <summary>
+	/// The coclasses as callers name them: each one's default interface, and the grid's events for
+	/// PBGrid.
+	/// </summary>
+	[ComImport, Guid("48DCE54C-56D6-4284-B75B-71260BCC7E17"), CoClass(typeof(PBGridClass))]
+	public interface PBGrid : _PBGrid, __PBGrid_Event
+	{
+	}
+
+	[ComImport, Guid("BFD0F130-37CF-4C84-AC37-CE3B605C18A2"), CoClass(typeof(cGridCellClass))]
+	public interface cGridCell : _cGridCell
+	{
+	}
+
+	[ComImport, Guid("CCBD49E7-9E17-40B4-8C17-0E97E16E768B"), CoClass(typeof(cShellSortTGridCellsClass))]
+	public interface cShellSortTGridCells : _cShellSortTGridCells
+	{
+	}
+
+	[ComImport, Guid("01B7CB7C-76EF-4B55-8858-4D388EC9A38E"), CoClass(typeof(StringPropertyClass))]
+	public interface StringProperty : _StringProperty
+	{
+	}
+
+	[ComImport, Guid("56BD9712-9A54-41D9-B985-B8CE37BABD32"), CoClass(typeof(StringPropertyCollectionClass))]
+	public interface StringPropertyCollection : _StringPropertyCollection
+	{
 	}
 }

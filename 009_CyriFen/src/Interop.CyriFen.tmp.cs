@@ -1057,6 +1057,125 @@ namespace CyriFen
 
 		#endregion	//  IPBGridEvent Members
 
+		#region __PBGrid_Event Members
+
+		// Each event of __PBGrid_Event goes to its add_ and remove_ method above.
+		event __PBGrid_ColumnClickEventHandler __PBGrid_Event.ColumnClick
+		{
+			add { add_ColumnClick(value); }
+			remove { remove_ColumnClick(value); }
+		}
+
+		event __PBGrid_ColumnWidthStartChangeEventHandler __PBGrid_Event.ColumnWidthStartChange
+		{
+			add { add_ColumnWidthStartChange(value); }
+			remove { remove_ColumnWidthStartChange(value); }
+		}
+
+		event __PBGrid_ColumnWidthChangingEventHandler __PBGrid_Event.ColumnWidthChanging
+		{
+			add { add_ColumnWidthChanging(value); }
+			remove { remove_ColumnWidthChanging(value); }
+		}
+
+		event __PBGrid_ColumnWidthChangedEventHandler __PBGrid_Event.ColumnWidthChanged
+		{
+			add { add_ColumnWidthChanged(value); }
+			remove { remove_ColumnWidthChanged(value); }
+		}
+
+		event __PBGrid_HeaderRightClickEventHandler __PBGrid_Event.HeaderRightClick
+		{
+			add { add_HeaderRightClick(value); }
+			remove { remove_HeaderRightClick(value); }
+		}
+
+		event __PBGrid_SelectionChangeEventHandler __PBGrid_Event.SelectionChange
+		{
+			add { add_SelectionChange(value); }
+			remove { remove_SelectionChange(value); }
+		}
+
+		event __PBGrid_RequestEditEventHandler __PBGrid_Event.RequestEdit
+		{
+			add { add_RequestEdit(value); }
+			remove { remove_RequestEdit(value); }
+		}
+
+		event __PBGrid_CancelEditEventHandler __PBGrid_Event.CancelEdit
+		{
+			add { add_CancelEdit(value); }
+			remove { remove_CancelEdit(value); }
+		}
+
+		event __PBGrid_KeyDownEventHandler __PBGrid_Event.KeyDown
+		{
+			add { add_KeyDown(value); }
+			remove { remove_KeyDown(value); }
+		}
+
+		event __PBGrid_KeyPressEventHandler __PBGrid_Event.KeyPress
+		{
+			add { add_KeyPress(value); }
+			remove { remove_KeyPress(value); }
+		}
+
+		event __PBGrid_KeyUpEventHandler __PBGrid_Event.KeyUp
+		{
+			add { add_KeyUp(value); }
+			remove { remove_KeyUp(value); }
+		}
+
+		event __PBGrid_MouseDownEventHandler __PBGrid_Event.MouseDown
+		{
+			add { add_MouseDown(value); }
+			remove { remove_MouseDown(value); }
+		}
+
+		event __PBGrid_AfterMouseDownEventHandler __PBGrid_Event.AfterMouseDown
+		{
+			add { add_AfterMouseDown(value); }
+			remove { remove_AfterMouseDown(value); }
+		}
+
+		event __PBGrid_MouseMoveEventHandler __PBGrid_Event.MouseMove
+		{
+			add { add_MouseMove(value); }
+			remove { remove_MouseMove(value); }
+		}
+
+		event __PBGrid_MouseUpEventHandler __PBGrid_Event.MouseUp
+		{
+			add { add_MouseUp(value); }
+			remove { remove_MouseUp(value); }
+		}
+
+		event __PBGrid_DblClickEventHandler __PBGrid_Event.DblClick
+		{
+			add { add_DblClick(value); }
+			remove { remove_DblClick(value); }
+		}
+
+		event __PBGrid_RequestRowEventHandler __PBGrid_Event.RequestRow
+		{
+			add { add_RequestRow(value); }
+			remove { remove_RequestRow(value); }
+		}
+
+		event __PBGrid_RequestRowDataEventHandler __PBGrid_Event.RequestRowData
+		{
+			add { add_RequestRowData(value); }
+			remove { remove_RequestRowData(value); }
+		}
+
+		event __PBGrid_ColumnOrderChangedEventHandler __PBGrid_Event.ColumnOrderChanged
+		{
+			add { add_ColumnOrderChanged(value); }
+			remove { remove_ColumnOrderChanged(value); }
+		}
+
+		#endregion	//  __PBGrid_Event Members
+
 	}
 	#endregion //  PBGrid's Event provider
 

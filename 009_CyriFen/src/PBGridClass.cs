@@ -550,9 +550,10 @@ namespace CyriFen {
         [System.Runtime.InteropServices.DispId((int)1610809447)]
         public virtual extern int FindSearchMatchRow([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sSearchString, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Optional()] [System.Runtime.InteropServices.DefaultParameterValue(true)] bool bLoop, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.Optional()] [System.Runtime.InteropServices.DefaultParameterValue(true)] bool bVisibleRowsOnly);
 
+        // Implemented through _PBGrid, as the CancelEdit name on this class is the event's.
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId((int)1610809448)]
-        public virtual extern void CancelEdit();
+        extern void _PBGrid.CancelEdit();
 
         /// <summary>
         /// The column is identified by VARIANT key.
@@ -655,5 +656,143 @@ namespace CyriFen {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId((int)1610809496)]
         public virtual extern void PB_SetColumnImageByIndex([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sKey, [System.Runtime.InteropServices.In()] int index);
+
+        // Properties:
+        [System.Runtime.InteropServices.DispId((int)1073938505)]
+        public virtual extern bool PB_Resetting { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027139)]
+        public virtual extern bool HighlightSelectedIcons { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027138)]
+        public virtual extern bool DrawFocusRectangle { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027137)]
+        public virtual extern bool Enabled { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027136)]
+        public virtual extern bool DisableIcons { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027135)]
+        public virtual extern bool Editable { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027134)]
+        public virtual extern cShellSortTGridCells SortObject { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027130)]
+        public virtual extern int RowTextStartColumn { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027129)]
+        public virtual extern int DefaultRowHeight { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027128)]
+        public virtual extern bool Redraw { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027127)]
+        public virtual extern int SelectedRow { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027126)]
+        public virtual extern int SelectedCol { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027125)]
+        public virtual extern ECGScrollBarStyles ScrollBarStyle { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027113)]
+        public virtual extern bool MultiSelect { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027112)]
+        public virtual extern bool RowMode { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027109)]
+        public virtual extern bool GridLines { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027106)]
+        public virtual extern int BackgroundPictureHeight { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027105)]
+        public virtual extern int BackgroundPictureWidth { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)-501), System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint BackColor { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)-513), System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint ForeColor { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027102), System.Runtime.InteropServices.ComAliasName("stdole.OLE_COLOR")]
+        public virtual extern uint GridLineColor { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)-512)]
+        public virtual extern stdole.StdFont Font { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027101)]
+        public virtual extern bool Virtual { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027100)]
+        public virtual extern int hwnd { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027093)]
+        public virtual extern bool Header { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027092)]
+        public virtual extern bool HeaderFlat { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027091)]
+        public virtual extern int HeaderHeight { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027090)]
+        public virtual extern bool HeaderDragReOrderColumns { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027089)]
+        public virtual extern bool HeaderButtons { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027088)]
+        public virtual extern bool HeaderHotTrack { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027086)]
+        public virtual extern cGridCell NewCellFormatObject { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027081)]
+        public virtual extern int KeySearchColumn { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027076)]
+        public virtual extern int Columns { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027075)]
+        public virtual extern int Rows { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)-504)]
+        public virtual extern ECGBorderStyle BorderStyle { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027073)]
+        public virtual extern bool PB_HandleSorting { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId((int)1745027072)]
+        public virtual extern object PB_SharedImageList { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId((int)1610809497)]
+        public virtual extern int PB_AddImageByFile([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sFileName, [System.Runtime.InteropServices.In()] RentaTec.ImageTypes iType, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string vKey);
+
+        // Events, raised through the __PBGrid source interface; the runtime hands each
+        // subscription to __PBGrid_EventProvider.
+        public virtual extern event __PBGrid_ColumnClickEventHandler ColumnClick;
+        public virtual extern event __PBGrid_ColumnWidthStartChangeEventHandler ColumnWidthStartChange;
+        public virtual extern event __PBGrid_ColumnWidthChangingEventHandler ColumnWidthChanging;
+        public virtual extern event __PBGrid_ColumnWidthChangedEventHandler ColumnWidthChanged;
+        public virtual extern event __PBGrid_HeaderRightClickEventHandler HeaderRightClick;
+        public virtual extern event __PBGrid_SelectionChangeEventHandler SelectionChange;
+        public virtual extern event __PBGrid_RequestEditEventHandler RequestEdit;
+        public virtual extern event __PBGrid_CancelEditEventHandler CancelEdit;
+        public virtual extern event __PBGrid_KeyDownEventHandler KeyDown;
+        public virtual extern event __PBGrid_KeyPressEventHandler KeyPress;
+        public virtual extern event __PBGrid_KeyUpEventHandler KeyUp;
+        public virtual extern event __PBGrid_MouseDownEventHandler MouseDown;
+        public virtual extern event __PBGrid_AfterMouseDownEventHandler AfterMouseDown;
+        public virtual extern event __PBGrid_MouseMoveEventHandler MouseMove;
+        public virtual extern event __PBGrid_MouseUpEventHandler MouseUp;
+        public virtual extern event __PBGrid_DblClickEventHandler DblClick;
+        public virtual extern event __PBGrid_RequestRowEventHandler RequestRow;
+        public virtual extern event __PBGrid_RequestRowDataEventHandler RequestRowData;
+        public virtual extern event __PBGrid_ColumnOrderChangedEventHandler ColumnOrderChanged;
     }
 }

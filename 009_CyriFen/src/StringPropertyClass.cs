@@ -18,48 +18,36 @@ namespace CyriFen
         /// reach a different member or fail.
         /// </summary>
         [DispId(1745027074)]
-        public virtual extern string Name
-        {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            [return: MarshalAs(UnmanagedType.BStr)]
-            get;
-            // In/Out on the setter's BStr means the string is marshalled to the component and back
-            // on each assignment.
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            [param: In]
-            [param: Out]
-            [param: MarshalAs(UnmanagedType.BStr)]
-            set;
-        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string get_Name();
+
+        // In/Out on the setter's BStr means the string is marshalled to the component and back
+        // on each assignment.
+        [DispId(1745027074)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void set_Name([In] [Out] [MarshalAs(UnmanagedType.BStr)] ref string p0);
 
         [DispId(1745027073)]
-        public virtual extern string Value
-        {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            [return: MarshalAs(UnmanagedType.BStr)]
-            get;
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            [param: In]
-            [param: Out]
-            [param: MarshalAs(UnmanagedType.BStr)]
-            set;
-        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string get_Value();
+
+        [DispId(1745027073)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void set_Value([In] [Out] [MarshalAs(UnmanagedType.BStr)] ref string p0);
 
         /// <summary>
         /// Name, Value and ValueType are all carried as BSTR strings, so ValueType is text naming
         /// the value's type, not a .NET Type.
         /// </summary>
         [DispId(1745027072)]
-        public virtual extern string ValueType
-        {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            [return: MarshalAs(UnmanagedType.BStr)]
-            get;
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            [param: In]
-            [param: Out]
-            [param: MarshalAs(UnmanagedType.BStr)]
-            set;
-        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        public virtual extern string get_ValueType();
+
+        [DispId(1745027072)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern void set_ValueType([In] [Out] [MarshalAs(UnmanagedType.BStr)] ref string p0);
     }
 }

@@ -359,5 +359,85 @@ namespace CyriFen
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60030098)]
         void PB_SetColumnImageByIndex([In, MarshalAs(UnmanagedType.BStr)] string sKey, [In] int index);
+        /// <summary>
+        /// The properties the control wrapper reads and writes, with the wrapper's DispIds; colours
+        /// are OLE_COLOR values. PB_AddImageByFile follows the other PB_ methods in number.
+        /// </summary>
+        [DispId(0x40030049)]
+        bool PB_Resetting { get; set; }
+        [DispId(0x68030043)]
+        bool HighlightSelectedIcons { get; set; }
+        [DispId(0x68030042)]
+        bool DrawFocusRectangle { get; set; }
+        [DispId(0x68030041)]
+        bool Enabled { get; set; }
+        [DispId(0x68030040)]
+        bool DisableIcons { get; set; }
+        [DispId(0x6803003f)]
+        bool Editable { get; set; }
+        [DispId(0x6803003e)]
+        cShellSortTGridCells SortObject { get; }
+        [DispId(0x6803003a)]
+        int RowTextStartColumn { get; set; }
+        [DispId(0x68030039)]
+        int DefaultRowHeight { get; set; }
+        [DispId(0x68030038)]
+        bool Redraw { get; set; }
+        [DispId(0x68030037)]
+        int SelectedRow { get; set; }
+        [DispId(0x68030036)]
+        int SelectedCol { get; set; }
+        [DispId(0x68030035)]
+        ECGScrollBarStyles ScrollBarStyle { get; set; }
+        [DispId(0x68030029)]
+        bool MultiSelect { get; set; }
+        [DispId(0x68030028)]
+        bool RowMode { get; set; }
+        [DispId(0x68030025)]
+        bool GridLines { get; set; }
+        [DispId(0x68030022)]
+        int BackgroundPictureHeight { get; set; }
+        [DispId(0x68030021)]
+        int BackgroundPictureWidth { get; set; }
+        [DispId(-501), ComAliasName("stdole.OLE_COLOR")]
+        uint BackColor { get; set; }
+        [DispId(-513), ComAliasName("stdole.OLE_COLOR")]
+        uint ForeColor { get; set; }
+        [DispId(0x6803001e), ComAliasName("stdole.OLE_COLOR")]
+        uint GridLineColor { get; set; }
+        [DispId(-512)]
+        StdFont Font { get; set; }
+        [DispId(0x6803001d)]
+        bool Virtual { get; set; }
+        [DispId(0x6803001c)]
+        int hwnd { get; }
+        [DispId(0x68030015)]
+        bool Header { get; set; }
+        [DispId(0x68030014)]
+        bool HeaderFlat { get; set; }
+        [DispId(0x68030013)]
+        int HeaderHeight { get; set; }
+        [DispId(0x68030012)]
+        bool HeaderDragReOrderColumns { get; set; }
+        [DispId(0x68030011)]
+        bool HeaderButtons { get; set; }
+        [DispId(0x68030010)]
+        bool HeaderHotTrack { get; set; }
+        [DispId(0x6803000e)]
+        cGridCell NewCellFormatObject { get; }
+        [DispId(0x68030009)]
+        int KeySearchColumn { get; set; }
+        [DispId(0x68030004)]
+        int Columns { get; }
+        [DispId(0x68030003)]
+        int Rows { get; set; }
+        [DispId(-504)]
+        ECGBorderStyle BorderStyle { get; set; }
+        [DispId(0x68030001)]
+        bool PB_HandleSorting { get; set; }
+        [DispId(0x68030000)]
+        object PB_SharedImageList { get; }
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x60030099)]
+        int PB_AddImageByFile([In, MarshalAs(UnmanagedType.BStr)] string sFileName, [In] RentaTec.ImageTypes iType, [In, MarshalAs(UnmanagedType.BStr)] string vKey);
     }
 }

@@ -95,6 +95,11 @@ namespace GALRONOR {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(1610809349)]
         public virtual extern void ResponseToVariant([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] MSXML.IXMLDOMDocument DOMDocument, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vResponse);
+
+        // Summary:
+        //     Raised through the __RPCClient source interface; the runtime hands the
+        //     subscription to __RPCClient_EventProvider.
+        public virtual extern event __RPCClient_ErrorEventHandler Error;
     }
 
     [System.Runtime.InteropServices.ComImport]
@@ -230,5 +235,90 @@ namespace GALRONOR {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispId(1)]
         void Error([System.Runtime.InteropServices.In] int lNumber, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sDescription, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] MSXML.IXMLDOMParseError ParseError);
+    }
+
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void __RPCClient_ErrorEventHandler([System.Runtime.InteropServices.In] int lNumber, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sDescription, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] MSXML.IXMLDOMParseError ParseError);
+
+    // Summary:
+    //     The managed event interface of the RPC client, served by __RPCClient_EventProvider.
+    [System.Runtime.InteropServices.ComEventInterface(typeof(__RPCClient), typeof(__RPCClient_EventProvider))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public interface __RPCClient_Event {
+        event __RPCClient_ErrorEventHandler Error;
+    }
+
+    // Summary:
+    //     The code holds no interface id for _RPCClient, _RPC_Struct and RPC_Member: the ids
+    //     below were made new for them and must be replaced by the type library's before a
+    //     component is reached through them.
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("24E80088-A7FF-4B88-80D2-5E14E2B918BD")]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface _RPCClient {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(1610809348)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        MSXML.IXMLDOMDocument Execute([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sHost, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sPage, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sMethod, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out] ref object[] vParams);
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(1610809349)]
+        void ResponseToVariant([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] MSXML.IXMLDOMDocument DOMDocument, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object vResponse);
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("D27C1FF5-D7DD-4097-95D7-98749CA440CB")]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface _RPC_Struct {
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(1610809345)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        RPC_Member Add([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string sName, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object vValue);
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [System.Runtime.InteropServices.DispId(1610809346)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        RPC_Member Member([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object vKey);
+    }
+
+    // Summary:
+    //     A member of an RPC_Struct, as Add and Member return it.
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("7CA54C86-99A0-4C71-848B-227316353CAD")]
+    public interface RPC_Member {
+    }
+
+    // Summary:
+    //     The coclasses as callers name them: each one's default interface (with the
+    //     client's events for RPCClient).
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("24E80088-A7FF-4B88-80D2-5E14E2B918BD")]
+    [System.Runtime.InteropServices.CoClass(typeof(RPCClientClass))]
+    public interface RPCClient : _RPCClient, __RPCClient_Event {
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("D27C1FF5-D7DD-4097-95D7-98749CA440CB")]
+    [System.Runtime.InteropServices.CoClass(typeof(RPC_StructClass))]
+    public interface RPC_Struct : _RPC_Struct {
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("18D8D349-FB30-4EEA-81E4-02AE495339AD")]
+    [System.Runtime.InteropServices.CoClass(typeof(RPCServerForASPClass))]
+    public interface RPCServerForASP : _RPCServerForASP {
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("176F6AB2-B84D-474A-8E65-92A4BA002766")]
+    [System.Runtime.InteropServices.CoClass(typeof(RPC_Base64CodecClass))]
+    public interface RPC_Base64Codec : _RPC_Base64Codec {
+    }
+
+    [System.Runtime.InteropServices.ComImport]
+    [System.Runtime.InteropServices.Guid("50640B0F-C8A0-4FFB-94C5-2D7486F94541")]
+    [System.Runtime.InteropServices.CoClass(typeof(RPC_UtilitiesClass))]
+    public interface RPC_Utilities : _RPC_Utilities {
     }
 }

@@ -39,6 +39,24 @@ namespace Galvirel.DHTMLTextBox
 			void Enable(bool Enable);
 		}
 
+		/// <summary>OLE undo unit; used here only as a parameter type of IOleUndoManager.</summary>
+		[ComImport, ComVisible(true), Guid("894AD3B0-EF97-11CE-9BC9-00AA00608E01"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+		public interface IOleUndoUnit
+		{
+		}
+
+		/// <summary>OLE parent undo unit; used here only as a parameter type of IOleUndoManager.</summary>
+		[ComImport, ComVisible(true), Guid("A1FAF330-EF97-11CE-9BC9-00AA00608E01"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+		public interface IOleParentUndoUnit
+		{
+		}
+
+		/// <summary>OLE undo unit enumerator; used here only as a parameter type of IOleUndoManager.</summary>
+		[ComImport, ComVisible(true), Guid("B3E7C340-EF97-11CE-9BC9-00AA00608E01"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+		public interface IEnumOleUndoUnits
+		{
+		}
+
 		/// <summary>
 		/// COM IServiceProvider used to reach services the document body exposes, such as the undo
 		/// manager.
@@ -70,6 +88,14 @@ namespace Galvirel.DHTMLTextBox
 		#endregion
 
 		#region Methods
+		/// <summary>Constructor function.</summary>
+		public DHTMLTextBox()
+		{
+			InitializeComponent();
+			// The undo manager's service id is its interface id.
+			SID_SOleUndoManager = typeof(IOleUndoManager).GUID;
+			IID_IOleUndoManager = typeof(IOleUndoManager).GUID;
+		}
 		/// <summary>Constructor function with a preload HTML option.</summary>
 		/// <param name="preloadHtml">The HTML to preload into the body element after the browser has been initialized (useful for adding styles).</param>
 		public DHTMLTextBox(string preloadHtml) : this()

@@ -6,13 +6,6 @@ using mshtml;
 namespace Galvirel.DHTMLTextBox
 {
    /// <summary>  
-   /// This delegate defines the signature of an eventhandler.  
-   /// The signature is what DomEventSink uses when raising HTML DOM events  
-   /// </summary>  
-   public delegate void HTMLEventHandler(object sender,mshtml.IHTMLEventObj e);  
-   
-   
-   /// <summary>  
    /// This class is what is used to add script objects to allow events to  
    /// be raised from the browser.  
    /// </summary>  
@@ -25,7 +18,7 @@ namespace Galvirel.DHTMLTextBox
        
 
       private mshtml.HTMLDocument Document;  
-      private HTMLEventHandler EventBubbleEvent;  
+      private DHTMLTextBox.HTMLEventHandler EventBubbleEvent;  
 
       ArrayList AddedObjects = new ArrayList();
       
@@ -134,7 +127,7 @@ namespace Galvirel.DHTMLTextBox
       /// This event is raised when a new event is captured. It's raised  
       /// from the scripting code created in InitSink()  
       /// </summary>  
-      public event HTMLEventHandler EventBubble  
+      public event DHTMLTextBox.HTMLEventHandler EventBubble  
       {  
          // Synchronized locks on this instance, so subscribing and unsubscribing from several
          // threads cannot lose a handler.

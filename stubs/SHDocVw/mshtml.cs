@@ -35,13 +35,65 @@ namespace mshtml
 		void setAttribute(string strAttributeName, object AttributeValue, int lFlags);
 	}
 
+	public interface IHTMLBodyElement
+	{
+		IHTMLTxtRange createTextRange();
+	}
+
+	public interface IHTMLEventObj
+	{
+		string type { get; }
+	}
+
+	public interface IHTMLWindow2
+	{
+		object execScript(string code, string language);
+		IHTMLEventObj @event { get; }
+	}
+
+	public interface IHTMLSelectionObject
+	{
+		object createRange();
+		void empty();
+		void clear();
+		string type { get; }
+	}
+
+	public interface IHTMLTxtRange
+	{
+		string text { get; }
+		string htmlText { get; }
+		void pasteHTML(string html);
+		bool execCommand(string cmdID, bool showUI, object value);
+		object queryCommandValue(string cmdID);
+		bool findText(string String, int count = 1073741823, int Flags = 0);
+		void select();
+	}
+
+	public interface IHTMLControlRange
+	{
+		IHTMLElement commonParentElement();
+		bool execCommand(string cmdID, bool showUI, object value);
+	}
+
 	public interface IHTMLDocument2
 	{
 		IHTMLElement body { get; }
+		IHTMLSelectionObject selection { get; }
+		IHTMLWindow2 parentWindow { get; }
+		bool execCommand(string cmdID, bool showUI, object value);
+		bool queryCommandEnabled(string cmdID);
+		object queryCommandValue(string cmdID);
+	}
+
+	public interface IHTMLDocument4
+	{
+		bool fireEvent(string bstrEventName, ref object pvarEventObject);
 	}
 
 	public interface DispHTMLDocument : IHTMLDocument2
 	{
+		object ondataavailable { get; set; }
 	}
 
 	public interface HTMLDocument : DispHTMLDocument

@@ -63,6 +63,14 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CancelAtAYesNoPromptEndsTheSettingsWalk()
+		{
+			string o = Run("new blog b1", "new drop AXScript d2", "1.0", "me", "Cancel", "current drop");
+			Assert.DoesNotContain("Drop name ([string]/Cancel)", o);
+			Assert.Contains("creator: me", o);
+		}
+
+		[Fact]
 		public void AxScriptDropRunsItsPublishScripts()
 		{
 			string o = Run(Lines("new blog b1", "new article a1", "article title Before", NewAxScriptDrop,

@@ -821,8 +821,7 @@ namespace Galvirel.Applications.BlogObjects
         drops = this.DropReferences;
       }
 
-      // Cleared after every drop has been processed; the getter also clears it once no references
-      // remain.
+      // Cleared after every drop has been processed; removing the last reference clears it too.
       PublishDateString = "";
 
     }
@@ -1071,19 +1070,12 @@ namespace Galvirel.Applications.BlogObjects
     /// <summary>
     /// Gets or sets the date the article was last published, as an unparsed string.
     /// </summary>
-    /// <remarks>Returns an empty string, and clears the stored value, when the article has no drop references.</remarks>
+    /// <remarks>Imported articles keep the date they were published with elsewhere; removing the last drop reference clears it.</remarks>
     public string PublishDateString
     {
       get
       {
         string pubDateStr = Settings["publishDate"];
-        // Once every drop reference is gone, a stored publish date is deleted on read, so this
-        // getter can change the document.
-        if (DropReferences.Count == 0 && pubDateStr != "")
-        {
-          pubDateStr = "";
-          Settings.Remove("publishDate");
-        }
         return pubDateStr;
       }
       set
@@ -1763,6 +1755,10 @@ namespace Galvirel.Applications.BlogObjects
       if (this.DropCredentialsRequested != null)
       {
         this.DropCredentialsRequested(this, e);
+      }
+      else
+      {
+        e.Cancel = true;
       }
     }
     #endregion

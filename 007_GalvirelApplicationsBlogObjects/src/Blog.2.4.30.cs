@@ -1934,7 +1934,7 @@ namespace Galvirel.Applications.BlogObjects
 				bool otherDrops=false;
 				bool filter=false;
 				
-				while(defaultDrop || otherDrops)
+				while((defaultDrop || otherDrops) && !CancelPublish)
 				{
 					for(int i=0; i < this.Drops.Count; i++)
 					{
@@ -2110,6 +2110,8 @@ namespace Galvirel.Applications.BlogObjects
 		{
 			if(this.DropCredentialsRequested != null)
 				this.DropCredentialsRequested(this, e);
+			else
+				e.Cancel = true;
 		}
 		//SYNCHRONIZE
 		void Drop_SynchronizeStarted(object sender, Galvirel.Applications.BlogObjects.Publishing.Drop.DropEventArgs e)

@@ -765,7 +765,7 @@ namespace Galvirel.Applications.BlogObjects
                     }
                 case "eval":
                     {
-                        ConsoleOut.WriteLine ( CurrentBlog.Eval(p).ToString() );
+                        ConsoleOut.WriteLine ( CurrentBlog.Eval(p) );
                         break;
                     }
                 default:
@@ -964,7 +964,7 @@ namespace Galvirel.Applications.BlogObjects
                     }
                 case "eval":
                     {
-                        ConsoleOut.WriteLine ( CurrentDrop.Eval(p).ToString() );
+                        ConsoleOut.WriteLine ( CurrentDrop.Eval(p) );
                         break;
                     }
                 default:
@@ -998,8 +998,8 @@ namespace Galvirel.Applications.BlogObjects
             if ( setting.Trim().Length > 0 )
             {
                 // The raw name typed is used as the key. No check is made that the drop exposes
-                // it.
-                drop.Settings[setting] = p;
+                // it. A password is stored encoded, as the drop reads it.
+                drop.Settings[setting] = setting == "password" ? DropPassword.PasswordEncode(p, drop) : p;
                 return;
             }
             for ( int i = 0; i < drop.UIExposedSettings.Count; i++ )
@@ -1027,6 +1027,10 @@ namespace Galvirel.Applications.BlogObjects
                 ConsoleOut.Write("/Cancel): ");
                 // A null reply (end of input) throws below.
                 string value = ConsoleIn.ReadLine();
+                if ( value.ToLower().Trim() == "cancel" )
+                {
+                    return;
+                }
                 if ( drop.UIExposedSettings[i].Type == "bool" )
                 {
                     // The chained replaces map y/yes/n/no to true/false, but they also rewrite
@@ -1035,13 +1039,9 @@ namespace Galvirel.Applications.BlogObjects
                     // has no n. CBln then converts the result.
                     value = value.ToLower().Replace("yes", "y").Replace("y", "true").Replace("no", "n").Replace("n", "false");
                 }
-                if ( value.ToLower().Trim() == "cancel" )
-                {
-                    return;
-                }
                 // Values are stored under the exposed setting's Value, not its display Name.
-                // Booleans are stored as lower-case "true" or "false".
-                drop.Settings[drop.UIExposedSettings[i].Value] = drop.UIExposedSettings[i].Type == "bool" ? MiscUtil.CBln(value).ToString().ToLower() : value;
+                // Booleans are stored as lower-case "true" or "false", passwords encoded.
+                drop.Settings[drop.UIExposedSettings[i].Value] = drop.UIExposedSettings[i].Type == "bool" ? MiscUtil.CBln(value).ToString().ToLower() : drop.UIExposedSettings[i].Type == "password" ? DropPassword.PasswordEncode(value, drop) : value;
             }
         }
 

@@ -397,8 +397,9 @@ namespace Galvirel.Applications.BlogObjects
 
 		public static string StringFromURL(string URL)
 		{
-			StreamReader reader = new StreamReader(StreamFromURL(URL));
-			return reader.ReadToEnd();
+			// Closed after reading: an open response holds one of the host's few connections.
+			using (StreamReader reader = new StreamReader(StreamFromURL(URL)))
+				return reader.ReadToEnd();
 		}
 		public static byte[] BinFromURL(string URL)
 		{

@@ -302,10 +302,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					string body = Nntp.DownloadArticleBody(header.ArticleId);
 					Article art = blog.CreateArticle();
 					
+					// Keyed by Message-ID as in ImportAllPosts, so a sync finds articles it already has.
 					art.Id = header.MessageId;	
-					// The article number overwrites the message id set just above, so ArticleId is
-					// the id that takes effect.
-					art.Id = header.ArticleId;
 					art.CreateDateString = header.DateString;
 					art.PublishDateString = header.DateString;
 					art.Author = header.From;
@@ -340,7 +338,6 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 						string body = Nntp.DownloadArticleBody(header.ArticleId);
 						Article art = blog.CreateArticle();			
 						art.Id = header.MessageId;	
-						art.Id = header.ArticleId;
 						art.CreateDateString = header.DateString;
 						art.PublishDateString = header.DateString;
 						art.Author = header.From;
@@ -372,8 +369,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					// Build the article
 					string body = Nntp.DownloadArticleBody(header.ArticleId);
 					Article art = blog.CreateArticle();			
-					// Unlike the recent-post imports, this one keeps MessageId as the id, so ids
-					// differ between the two paths.
+					// Message-ID is the id on every import path.
 					art.Id = header.MessageId;	
 					art.CreateDateString = header.DateString;
 					art.PublishDateString = header.DateString;

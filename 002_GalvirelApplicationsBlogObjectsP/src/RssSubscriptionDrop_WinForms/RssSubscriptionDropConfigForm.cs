@@ -384,11 +384,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.RssSubscriptionDrop
 		{
 			get 
 			{
-				// Each read returns a new browser instance.
-				return new	Galvirel.Applications.BlogObjects.Publishing.WinForms.CustomSettingsBrowser();
-				
+				return IESettingsBrowser;
 			}
 		}
+		Galvirel.Applications.BlogObjects.Publishing.WinForms.CustomSettingsBrowser IESettingsBrowser = new Galvirel.Applications.BlogObjects.Publishing.WinForms.CustomSettingsBrowser();
 		#endregion
 	}
 }

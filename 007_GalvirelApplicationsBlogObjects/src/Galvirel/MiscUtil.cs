@@ -64,12 +64,14 @@ namespace Galvirel
 		}
 
 		/// <summary>
-		/// Reads a date written by DateToRFC822String (numeric offsets or GMT/UT), ISO 8601 or any
-		/// form DateTime.Parse takes, as local time.
+		/// Reads a date written by DateToRFC822String (numeric offsets or GMT/UT, with or without a
+		/// trailing comment such as "(UTC)"), ISO 8601 or any form DateTime.Parse takes, as local time.
 		/// </summary>
 		public static DateTime ParseDateTime(string value)
 		{
 			string s = value.Trim();
+			if (s.EndsWith(")") && s.IndexOf('(') > 0)
+				s = s.Substring(0, s.LastIndexOf('(')).Trim();
 			string[] parts = s.Split(' ');
 			string zone = parts[parts.Length - 1];
 			if (parts.Length > 4 && zone.Length == 5 && (zone[0] == '+' || zone[0] == '-'))

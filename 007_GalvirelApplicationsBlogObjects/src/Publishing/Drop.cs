@@ -1151,6 +1151,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
                 if (OpenConfigForm != null) {		//This is to prevent reentrance of form
                     c.ShowScriptEditor += new DescribedEventHandler(DropConfig_ShowScriptEditor);
                     c.ShowTemplateEditor += new DescribedEventHandler(DropConfig_ShowTemplateEditor);
+                    c.ConfigSaved += new EventHandler(ConfigForm_ConfigSaved);
                     c.Drop = this;
                     Script s = this.Scripts["ShowConfigUI"];
                     Script s2 = this.Scripts["SaveConfigUI"];
@@ -1191,7 +1192,6 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
                             if (c.CloseOnSave) {
                                 #region CloseOnSave=true
 
-                                c.ConfigSaved += new EventHandler(ConfigForm_ConfigSaved);
                                 c.ConfigCancelled += new EventHandler(ConfigForm_ConfigCancelled);
 
                                 bConfigSaved = false;
@@ -1251,7 +1251,6 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
                             #region Show non-dialog
                             if (c.CloseOnSave) {
                                 #region CloseOnSave=True
-                                c.ConfigSaved += new EventHandler(ConfigForm_ConfigSaved);
                                 c.ConfigCancelled += new EventHandler(ConfigForm_ConfigCancelled);
 
                                 bConfigSaved = false;

@@ -480,7 +480,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing
 			{
 				int count = 0;
 				for (int i = 0; i < this.QueueItems.Items.Count; i++) {
-					if (!((PublishQueueItem)this.QueueItems.Items[i]).HasFinished) {
+					// An item cancelled before it started never runs, so it is not waited for.
+					if (!((PublishQueueItem)this.QueueItems.Items[i]).HasFinished && (((PublishQueueItem)this.QueueItems.Items[i]).HasStarted || !this.QueueItems.GetItemChecked(i))) {
 						count++;
 					}
 				}

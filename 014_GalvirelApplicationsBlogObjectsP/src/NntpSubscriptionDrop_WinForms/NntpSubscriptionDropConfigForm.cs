@@ -346,9 +346,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.NntpSubscriptionDro
 		{
 			get
 			{
-				return new CustomSettingsBrowser();
+				return IESettingsBrowser;
 			}
 		}
+		CustomSettingsBrowser IESettingsBrowser = new CustomSettingsBrowser();
 		#endregion
 	}
 }

@@ -185,8 +185,8 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 		public virtual ContentMode Mode
 		{ 
 			// The parse is case-insensitive, because the setter writes the mode in lower case. A
-			// missing or unknown mode attribute makes Enum.Parse throw.
-			get{ return (ContentMode)Enum.Parse(typeof(ContentMode), _contentNode.GetXmlAttribute ("mode"), true); }
+			// missing mode attribute means xml, as Atom 0.3 defines; an unknown one makes Enum.Parse throw.
+			get{ return _contentNode.GetXmlAttribute ("mode") == "" ? ContentMode.Xml : (ContentMode)Enum.Parse(typeof(ContentMode), _contentNode.GetXmlAttribute ("mode"), true); }
 			set
 			{
 				// The previous mode is read before the attribute is overwritten, because the

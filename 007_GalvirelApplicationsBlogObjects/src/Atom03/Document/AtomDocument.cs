@@ -126,6 +126,14 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 		// loads a doc into this instance
 		private void LoadFromDoc(XmlDocument xmlDoc)
 		{
+			// The accessors name elements without a prefix, so a document in the Atom 0.3 namespace
+			// (the base document too) is read through a copy without that default namespace.
+			if(xmlDoc.DocumentElement != null && xmlDoc.DocumentElement.NamespaceURI == "http://purl.org/atom/ns#")
+			{
+				XmlDocument _plainDoc = new XmlDocument ();
+				_plainDoc.LoadXml (xmlDoc.OuterXml.Replace (" xmlns=\"http://purl.org/atom/ns#\"", ""));
+				xmlDoc = _plainDoc;
+			}
 			// The namespace manager is built from the loaded document, so XPath lookups such as
 			// dc:subject resolve against the prefixes that document declares.
 			this.XmlNamespace = XmlUtil.GetNamespaces (xmlDoc);

@@ -32,9 +32,8 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 		}
 		private void construct()
 		{
-			// The unprefixed XPath "/feed" matches only a root feed element with no namespace. A
-			// root in the Atom namespace, like the skeleton's, is not found, and the constructor
-			// then throws.
+			// The unprefixed XPath "/feed" matches a root feed element with no namespace; the owner
+			// document has already dropped the Atom namespace. Any other root throws.
 			this.InnerFeedNode = this.ownerDocument.XmlDocument.SelectSingleNode("/feed");
 			if(this.InnerFeedNode == null)
 			{

@@ -316,7 +316,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.ConnectionClients
         SetInvalidGroup();
         if (response.StartsWith("411"))
         {
-          throw new Exception("No such group");
+          throw new Exception("No such group.  " + response);
         }
         else
         {

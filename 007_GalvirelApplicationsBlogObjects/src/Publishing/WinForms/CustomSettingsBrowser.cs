@@ -128,8 +128,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing.WinForms
       {
         BrowserNavStartTimeout.Enabled = true;
         // Waits until the browser is busy or the 50 ms timer runs out, then until it is idle
-        // again; this pumps the message loop without UI.
-        while ((IE.Busy) || ((!IE.Busy) && (BrowserNavStartTimeout.Enabled)))
+        // again; this pumps the message loop without UI. Mono raises no Tick while the timer's own
+        // handler runs (the first navigation starts there), so the 50 ms are also timed here.
+        DateTime navStartTimeout = DateTime.Now.AddMilliseconds(BrowserNavStartTimeout.Interval);
+        while ((IE.Busy) || ((!IE.Busy) && (BrowserNavStartTimeout.Enabled) && (DateTime.Now < navStartTimeout)))
         {
           if (Globals.WindowsUI)
             System.Windows.Forms.Application.DoEvents();
@@ -139,7 +141,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.WinForms
         // copies of this form.  We need to check and see if this is the case so that synch navigations
         // will function.  The DoEvents call above exposed this condition.  If we don't perform this
         // check we will be able to navigate in the cloned form, but the parent will hang.
-        while (((IE.Busy) || ( Globals.WindowsUI && (!IE.Busy) && (ParentForm.Visible)))== true)
+        // A browser that no form hosts (the RSS and NNTP forms keep one) does not wait here.
+        while (((IE.Busy) || ( Globals.WindowsUI && (!IE.Busy) && (ParentForm != null) && (ParentForm.Visible)))== true)
         {
           if (Globals.WindowsUI)
             System.Windows.Forms.Application.DoEvents();

@@ -64,11 +64,13 @@ namespace Galvirel.Applications.BlogObjects.Publishing.ConnectionClients
 		}
 
 		/// <summary>
-		/// Makes dir (absolute, or relative to the current directory) the current directory. A
-		/// directory that does not exist throws FtpException with code 550.
+		/// Makes dir (absolute, or relative to the current directory) the current directory; ""
+		/// is the root, as the directory part of "/file" reads. A directory that does not exist
+		/// throws FtpException with code 550.
 		/// </summary>
 		public void ChangeDir(string dir)
 		{
+			if (dir == "") dir = "/";
 			string path = GetPath(dir);
 			Request(path + "/", WebRequestMethods.Ftp.ListDirectory, null, null);
 			currentDir = path;

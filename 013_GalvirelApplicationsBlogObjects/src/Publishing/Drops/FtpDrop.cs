@@ -120,8 +120,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				GenerateBlogPage = true;
 				GenerateBlogFile = true;
 				//-- Blog Page defaults
-				BlogPageSelectionType = ArticleSelection.SelectionType.ByPublished;
-				BlogPageSelectionMode = ArticleSelection.SelectionMode.UnpublishedAndModified;
+				BlogPageSelectionType = ArticleSelection.SelectionType.Published;
+				BlogPageSelectionMode = ArticleSelection.SelectionMode.CreatedModified;
 				BlogPageSelectionValue = 20;
 				//-- Archive Defaults
 				GenerateArchive = true;
@@ -170,11 +170,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 		#endregion
 
-		public override Galvirel.Applications.BlogObjects.Drop.PublishMode DefaultPublishMode
+		public override Drop.PublishMode DefaultPublishMode
 		{
 			get
 			{
-				return Galvirel.Applications.BlogObjects.Drop.PublishMode.SelectedArticle;
+				return Drop.PublishMode.NewModified;
 			}
 		}
 
@@ -391,7 +391,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				catch
 				{
 					//Default value:
-					return ArticleSelection.SelectionType.ByDate;
+					return ArticleSelection.SelectionType.RecentDate;
 				}
 			}
 			set
@@ -415,7 +415,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				catch
 				{
 					//Default value:
-					return ArticleSelection.SelectionMode.UnpublishedAndModified;
+					return ArticleSelection.SelectionMode.CreatedModified;
 				}
 			}
 			set
@@ -452,7 +452,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				catch
 				{
 					//Default value:
-					return ArticleSelection.SelectionValueTimeUnit.Month;
+					return ArticleSelection.SelectionValueTimeUnit.Months;
 				}
 			}
 			set
@@ -1089,10 +1089,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		{
 			if (!PublishEnabled)
 			{
-				return new PostResult(PostResultType.NoAction, this, article, false, false, "", "PublishEnabled is false.", null);
+				return new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "PublishEnabled is false.");
 			}
 			RaisePublishArticleStarted(publishMode, article);
-			PostResult ret = new PostResult(PostResultType.NoAction, this, article, false, false, "", "");
+			PostResult ret = new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "");
 			try
 			{
 				//Retrieve DropReference and create parameters
@@ -1111,16 +1111,16 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					uploadFile.Local = GetLocalArticlePath(article);
 					string strUrl = dpr.Settings["url"];
 					uploadFile.Remote = GetFtpArticlePath(article);
-					Log("Writing article \"" + article.Title + "\" (" + article.Id + ") to file " + uploadFile.Local, "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+					Log("Writing article \"" + article.Title + "\" (" + article.Id + ") to file " + uploadFile.Local, "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 					if (Cancelled || article.CancelPublish)
 					{
-						ret = new PostResult(PostResultType.NoAction, this, article, false, false, "", "Publish was cancelled by user.");
+						ret = new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "Publish was cancelled by user.");
 						RaisePublishArticleStopped(ret, publishMode, article);
 						return ret;
 					}
 					if (!Directory.Exists(uploadFile.LocalDir))
 					{
-						Log("Directory " + uploadFile.LocalDir + " does not exist. Creating path.", "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+						Log("Directory " + uploadFile.LocalDir + " does not exist. Creating path.", "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 					}
 					MiscUtil.CreatePath(uploadFile.LocalDir);
 					//--If .ba file is desired, save the base article data in a .ba file
@@ -1137,7 +1137,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 						baDoc.Save(ba.Local);
 						if (FtpUpload)
 						{
-							Log("Adding " + ba.Local + " to FTP upload queue", "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+							Log("Adding " + ba.Local + " to FTP upload queue", "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 							UploadQueue.Add(ba);
 						}
 					}
@@ -1158,7 +1158,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 						{
 							if (tmpl.Value.Trim() != "" || tmpl.SourceFile != "")
 							{
-								Log("Executing \"BeforeArticleTemplate\" script", "PublishArticle", LogLevel.High, LogEventSeverity.Informational);
+								Log("Executing \"BeforeArticleTemplate\" script", "PublishArticle", LogLevel.UserDetail, LogEventSeverity.Info);
 								script = Scripts["BeforeArticleTemplate"];
 								if (script.Language.Trim() != "" && script.Value.Trim() != "")
 								{
@@ -1169,14 +1169,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 									strData = script.ScriptControl.Eval("ArticleData").ToString();
 								}
 							}
-							Log("Processing \"ArticlePage\" template", "PublishArticle", LogLevel.High, LogEventSeverity.Informational);
-							strData = tmpl.ExecTemplate(strData, OwnerBlog, this, article, Template.TemplateContext.OwnerArticle, null, publishMode);
+							Log("Processing \"ArticlePage\" template", "PublishArticle", LogLevel.UserDetail, LogEventSeverity.Info);
+							strData = tmpl.ExecTemplate(strData, OwnerBlog, this, article, Template.TemplateContext.ArticlePublish, null, publishMode);
 						}
 						//Run pre-process scripts
 						script = Scripts["BeforeArticlePublish"];
 						if (script.Language.Trim() != "" && script.Value.Trim() != "")
 						{
-							Log("Executing \"BeforeArticlePublish\" script", "PublishArticle", LogLevel.High, LogEventSeverity.Informational);
+							Log("Executing \"BeforeArticlePublish\" script", "PublishArticle", LogLevel.UserDetail, LogEventSeverity.Info);
 							script.Execute(Util.CommonScriptControl, OwnerBlog, this, article, null, null);
 						}
 						#endregion
@@ -1188,11 +1188,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					//-- Local file output
 					if (Cancelled || article.CancelPublish)
 					{
-						ret = new PostResult(PostResultType.NoAction, this, article, false, false, "", "Publish was cancelled by user.");
+						ret = new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "Publish was cancelled by user.");
 						RaisePublishArticleStopped(ret, publishMode, article);
 						return ret;
 					}
-					Log("Writing article \"" + article.Title + "\" (" + article.Id + ") to file " + uploadFile.Local, "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+					Log("Writing article \"" + article.Title + "\" (" + article.Id + ") to file " + uploadFile.Local, "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 					lock(this) {
 						MiscUtil.CreatePath(MiscUtil.GetFileDir(uploadFile.Local));
 						// The existing file is deleted and rewritten whole while locked, so
@@ -1205,7 +1205,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 
 					if (Cancelled || article.CancelPublish)
 					{
-						ret = new PostResult(PostResultType.NoAction, this, article, false, false, "", "Publish was cancelled by user.");
+						ret = new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "Publish was cancelled by user.");
 						RaisePublishArticleStopped(ret, publishMode, article);
 						return ret;
 					}
@@ -1214,15 +1214,15 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 						//-- Mark old FTP path for file deletion
 						if ((dpr.Settings["ftpPath"] != uploadFile.Remote) && (dpr.Settings["ftpPath"] != null) && dpr.Settings["ftpPath"] != "")
 						{
-							Log("An obsolete file (" + dpr.Settings["ftpPath"] + ") might still be on the FTP server. Marking it for deletion.", "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+							Log("An obsolete file (" + dpr.Settings["ftpPath"] + ") might still be on the FTP server. Marking it for deletion.", "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 							UploadQueue.Add(new FtpFileMapEntry("", dpr.Settings["ftpPath"], "delete"));
 						}
 						//-- Mark new path for upload
-						Log("Adding " + uploadFile.Remote + " to FTP upload queue.", "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+						Log("Adding " + uploadFile.Remote + " to FTP upload queue.", "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 						UploadQueue.Add(uploadFile);
 					}
 				}
-				Log("Storing publishing details to article.", "PublishArticle", LogLevel.High, LogEventSeverity.Informational);
+				Log("Storing publishing details to article.", "PublishArticle", LogLevel.UserDetail, LogEventSeverity.Info);
 				dpr.Settings["localPath"] = uploadFile.Local;
 				// ftpPath is stored only when uploading, so the obsolete-file check above compares
 				// against the last uploaded location.
@@ -1238,7 +1238,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				article.PublishedStateChanged -= arhPubCh;
 				if (article.Deleted)
 				{
-					Log("Article \"" + article.Title + "\" (" + article.Id + ") was marked as deleted, but since it is being published its status as Deleted is now going to be set to False.", "PublishArticle", LogLevel.Normal, LogEventSeverity.Informational);
+					Log("Article \"" + article.Title + "\" (" + article.Id + ") was marked as deleted, but since it is being published its status as Deleted is now going to be set to False.", "PublishArticle", LogLevel.Basic, LogEventSeverity.Info);
 					article.Deleted = false;
 				}
 				// The Id is locked once published, because file names may be derived from it under
@@ -1246,11 +1246,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				article.LockId = true;
 				if (Cancelled || article.CancelPublish)
 				{
-					ret = new PostResult(PostResultType.NoAction, this, article, false, false, "", "Publish was cancelled by user.");
+					ret = new PostResult(PostResultType.ArticleDrop, this, article, false, false, "", "Publish was cancelled by user.");
 					RaisePublishArticleStopped(ret, publishMode, article);
 					return ret;
 				}
-				if (publishMode != Drop.PublishMode.NoArticles)
+				if (publishMode != Drop.PublishMode.ArticleOnly)
 				{
 					//-- Publish the blog
 					Drop.PublishEventHandler bgStarted = new Drop.PublishEventHandler(BlogEventToArticleEvent_Started);
@@ -1259,7 +1259,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					PublishBlogProgress += bgProgress;
 					Drop.PublishResultsEventHandler bgEnd = new Drop.PublishResultsEventHandler(BlogEventToArticleEvent_Stopped);
 					PublishBlogStopped += bgEnd;
-					PublishBlog(Drop.PublishMode.AllArticles);
+					PublishBlog(Drop.PublishMode.All);
 					PublishBlogStarted -= bgStarted;
 					PublishBlogProgress -= bgProgress;
 					PublishBlogStopped -= bgEnd;
@@ -1268,7 +1268,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				Galvirel.Applications.BlogObjects.Script afterScript = Scripts["AfterArticlePublish"];
 				if (afterScript.Language.Trim() != "" && afterScript.Value.Trim() != "")
 				{
-					Log("Executing \"AfterArticlePublish\" script", "PublishArticle", LogLevel.High, LogEventSeverity.Informational);
+					Log("Executing \"AfterArticlePublish\" script", "PublishArticle", LogLevel.UserDetail, LogEventSeverity.Info);
 					afterScript.Execute(Util.CommonScriptControl, OwnerBlog, this, article, null, null);
 				}
 				ret.PostId = article.Id;
@@ -1293,12 +1293,12 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 						Log("notify.example: " + strT, "BlogNotify.Ping");
 					}
                     catch (Exception Ex)
-						{Log("notify.example: " + Ex.Message, "PublishArticle", LogLevel.Verbose, LogEventSeverity.CriticalFailure);}
+						{Log("notify.example: " + Ex.Message, "PublishArticle", LogLevel.DebugDetail, LogEventSeverity.Critical);}
 				}
 			}
 			catch (Exception Ex)
 			{
-				Log(Ex.Message, "PublishArticle", LogLevel.Verbose, LogEventSeverity.CriticalFailure);
+				Log(Ex.Message, "PublishArticle", LogLevel.DebugDetail, LogEventSeverity.Critical);
 				ret.Details = Ex.Message;
 			}
 			finally
@@ -1333,7 +1333,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		protected override PostResult ProcessBlog(Drop.PublishMode publishMode, Article[] publishedArticles, PostResult[] articlePostResults, ref object sessionKey)
 		{
 			Cancelled = false;
-			PostResult Out = new PostResult(PostResultType.Success, this, null, true, true, "", "");
+			PostResult Out = new PostResult(PostResultType.BlogDrop, this, null, true, true, "", "");
 
 			ArticleSelection artArr = new ArticleSelection(OwnerBlog.Articles);
 
@@ -1347,10 +1347,9 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				}
 
 			artArr.CopySelectionStyle(DefaultSelectionStyle);
-			// AllArticles is narrowed to AllPublished, because only published, non-deleted
-			// articles remain in the pool.
-			if (publishMode == Drop.PublishMode.AllArticles) publishMode = Drop.PublishMode.AllPublished;
-			artArr.SelPublishMode = Drop.PublishMode.AllPublished;
+			// Only published, non-deleted articles remain in the pool, so the publish mode
+			// narrows nothing further.
+			artArr.SelPublishMode = Drop.PublishMode.All;
 			artArr.Select();
 			artArr.Sort();
 			try
@@ -1378,22 +1377,306 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				}
 				if (Cancelled || OwnerBlog.CancelPublish)
 				{
-					Out = new PostResult(PostResultType.Success, this, null, true, true, "", "Publish cancelled by user.");
+					Out = new PostResult(PostResultType.BlogDrop, this, null, true, true, "", "Publish cancelled by user.");
 					return Out;
 				}
 				if (FtpUpload)
 				{
 					ProcessUploadQueue();
 				}
+				Galvirel.Applications.BlogObjects.Script afterScript = Scripts["AfterBlogPublish"];
+				if (afterScript.Language.Trim() != "" && afterScript.Value.Trim() != "")
+				{
+					Log("Executing \"AfterBlogPublish\" script", "PublishBlog", LogLevel.UserDetail, LogEventSeverity.Info);
+					afterScript.Execute(Util.CommonScriptControl, OwnerBlog, this, null, null, null);
+				}
 			}
 			catch (Exception Ex)
 			{
-				Log(Ex.Message, "PublishBlog", LogLevel.Verbose, LogEventSeverity.CriticalFailure);
+				Log(Ex.Message, "PublishBlog", LogLevel.DebugDetail, LogEventSeverity.Critical);
 				Out.Details = Ex.Message;
 				Out.PostSuccess = false;
 				Out.PublishSuccess = false;
 			}
 			return Out;
+		}
+		/// <summary>
+		/// Ends a step with a result that reports UserCancel when the drop or the blog's publish
+		/// was cancelled.
+		/// </summary>
+		private bool PublishCancelled(ref PostResult result)
+		{
+			if (Cancelled || OwnerBlog.CancelPublish)
+			{
+				result = new PostResult(PostResultType.BlogDrop, this, null, true, true, "", "Publish cancelled by user.", true);
+				return true;
+			}
+			return false;
+		}
+		/// <summary>
+		/// Queues localFile for upload to remoteFile when FtpUpload is set.
+		/// </summary>
+		private void QueueUpload(string localFile, string remoteFile)
+		{
+			if (FtpUpload)
+			{
+				Log("Adding " + remoteFile + " to FTP upload queue.", "QueueUpload", LogLevel.Basic, LogEventSeverity.Info);
+				UploadQueue.Add(new FtpFileMapEntry(localFile, remoteFile, "put"));
+			}
+		}
+		/// <summary>
+		/// Writes data to localFile as PublishArticle writes article pages, then queues its upload
+		/// to remoteFile.
+		/// </summary>
+		private void PublishFile(string localFile, string remoteFile, string data)
+		{
+			Log("Writing file " + localFile, "PublishFile", LogLevel.Basic, LogEventSeverity.Info);
+			lock (this)
+			{
+				MiscUtil.CreatePath(MiscUtil.GetFileDir(localFile));
+				if (File.Exists(localFile)) File.Delete(localFile);
+				StreamWriter sw = new StreamWriter(localFile, false, DefaultFileEncoding);
+				sw.Write(data);
+				sw.Close();
+			}
+			QueueUpload(localFile, remoteFile);
+		}
+		/// <summary>
+		/// Writes the ".blog" file beside the blog page: the blog with the given articles and, when
+		/// GenerateBlogFileDrops is set, its drops less their login details. GetRemoteBlog reads it
+		/// back for import and synchronization.
+		/// </summary>
+		private PostResult PublishBlogFile(ArticleSelection articles, ref PostResult result)
+		{
+			if (PublishCancelled(ref result)) return result;
+			string localFile = BlogPageOutputFile;
+			localFile = localFile.Substring(0, localFile.Length - MiscUtil.GetFileExtension(localFile, false).Length) + ".blog";
+			string remoteFile = GetFtpBlogPath();
+			remoteFile = remoteFile.Substring(0, remoteFile.Length - MiscUtil.GetFileExtension(remoteFile, false).Length) + ".blog";
+			Log("Writing blog file to " + localFile, "PublishBlogFile", LogLevel.Basic, LogEventSeverity.Info);
+			Blog blogFile = OwnerBlog.Clone(false, null, true, !GenerateBlogFileDrops, true);
+			blogFile.ImportArticles(false, Blog.ImportDuplicateIdOption.Replace, articles.ToArray());
+			MiscUtil.CreatePath(MiscUtil.GetFileDir(localFile));
+			blogFile.BlogNode.OwnerDocument.Save(localFile);
+			QueueUpload(localFile, remoteFile);
+			return result;
+		}
+		/// <summary>
+		/// Renders the BlogPage template over the selected articles into BlogPageOutputFile for
+		/// FtpBlogPageDir, running the BeforeBlogTemplate and BeforeBlogPublish scripts.
+		/// </summary>
+		private PostResult PublishBlogPage(ArticleSelection articles, Drop.PublishMode publishMode, ref PostResult result)
+		{
+			if (PublishCancelled(ref result)) return result;
+			Template tmpl = Templates["BlogPage"];
+			SetArchiveTemplateContext(tmpl, publishMode, null);
+			Galvirel.Applications.BlogObjects.Script script = Scripts["BeforeBlogTemplate"];
+			if (script.Language.Trim() != "" && script.Value.Trim() != "")
+			{
+				Log("Executing \"BeforeBlogTemplate\" script", "PublishBlogPage", LogLevel.UserDetail, LogEventSeverity.Info);
+				script.Execute(Util.CommonScriptControl, OwnerBlog, this, null, tmpl, null);
+			}
+			Log("Processing \"BlogPage\" template", "PublishBlogPage", LogLevel.UserDetail, LogEventSeverity.Info);
+			Template.IntegerEventHandler progress = new Template.IntegerEventHandler(Template_ArticleListProgress);
+			tmpl.ArticleListProgress += progress;
+			string strData = tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.BlogPublish, articles, publishMode);
+			tmpl.ArticleListProgress -= progress;
+			script = Scripts["BeforeBlogPublish"];
+			if (script.Language.Trim() != "" && script.Value.Trim() != "")
+			{
+				Log("Executing \"BeforeBlogPublish\" script", "PublishBlogPage", LogLevel.UserDetail, LogEventSeverity.Info);
+				script.Execute(Util.CommonScriptControl, OwnerBlog, this, null, tmpl, null);
+			}
+			if (PublishCancelled(ref result)) return result;
+			PublishFile(BlogPageOutputFile, GetFtpBlogPath(), strData);
+			return result;
+		}
+		/// <summary>
+		/// Renders each template added beside the supported ones into a file named by its id in
+		/// the blog page's folder, for FtpBlogPageDir.
+		/// </summary>
+		private PostResult PublishCustomTemplates(ArticleSelection articles, Drop.PublishMode publishMode, ref PostResult result)
+		{
+			for (int i = 0; i < Templates.Count; i++)
+			{
+				if (PublishCancelled(ref result)) return result;
+				Template tmpl = Templates[i];
+				if (Array.IndexOf(SupportedTemplates, tmpl.Id) > -1) continue;
+				string remoteFile = FtpBlogPageDir;
+				if (!remoteFile.EndsWith("/")) remoteFile += "/";
+				SetArchiveTemplateContext(tmpl, publishMode, null);
+				PublishFile(MiscUtil.GetFileDir(BlogPageOutputFile) + "\\" + tmpl.Id, remoteFile + tmpl.Id,
+					tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.BlogPublish, articles, publishMode));
+			}
+			return result;
+		}
+		/// <summary>
+		/// One archive page: its articles, its name in the archive index and its {$Archive.*$} tag
+		/// values.
+		/// </summary>
+		private class ArchiveGroup
+		{
+			public string Name = "";
+			public ArticleSelection Articles = new ArticleSelection();
+			public Galvirel.Collections.DescribedStringCollection Tags = new Galvirel.Collections.DescribedStringCollection();
+		}
+		/// <summary>
+		/// True when compDate falls in the span of ArchiveGroupDepth ArchiveGroupingElapseUnits
+		/// that starts at baseDate.
+		/// </summary>
+		private bool IsInTimeGroup(DateTime baseDate, DateTime compDate)
+		{
+			switch (ArchiveGroupingElapseUnit)
+			{
+				case ArchiveElapseUnit.Day:
+					return IsInDays(baseDate, compDate);
+				case ArchiveElapseUnit.Week:
+					return IsInWeeks(baseDate, compDate, ArchiveGroupDepth);
+				case ArchiveElapseUnit.Year:
+					return IsInYears(baseDate, compDate, ArchiveGroupDepth);
+				default:
+					return IsInMonths(baseDate, compDate, ArchiveGroupDepth);
+			}
+		}
+		/// <summary>
+		/// Writes the archive pages from the ArchivePage template. The archive holds every
+		/// published, undeleted article, less the blog page's articles when ArchiveSelection is
+		/// Inverse, taken in publish date order. Single grouping makes one page; the others make
+		/// one page per category, per time span or per ArchiveGroupDepth articles, named through
+		/// the {$Archive.*$} tags, and an ArchiveIndex page that links them.
+		/// </summary>
+		private PostResult PublishArchives(ArticleSelection articles, Drop.PublishMode publishMode, ref PostResult result)
+		{
+			if (PublishCancelled(ref result)) return result;
+			Hashtable blogPageIds = new Hashtable();
+			for (int i = 0; i < articles.Count; i++)
+				blogPageIds[articles[i].Id] = true;
+			ArticleSelection archived = new ArticleSelection(OwnerBlog.Articles);
+			for (int i = 0; i < archived.Count; i++)
+				if (archived[i].Deleted || !archived[i].Published || (ArchiveSelection == ArchiveSelectionTypes.Inverse && blogPageIds.ContainsKey(archived[i].Id)))
+				{
+					archived.RemoveAt(i);
+					i--;
+				}
+			archived.Sort(ArticleSelection.SortType.PublishDate, ArticleSelection.SortDirection.Ascending);
+			ArrayList groups = new ArrayList();
+			Hashtable categories = new Hashtable();
+			ArchiveGroup group = null;
+			for (int i = 0; i < archived.Count; i++)
+			{
+				Article art = archived[i];
+				switch (ArchiveGrouping)
+				{
+					case GroupArchive.ByCategory:
+						group = (ArchiveGroup)categories[art.Category];
+						if (group == null)
+						{
+							group = new ArchiveGroup();
+							group.Name = art.Category;
+							group.Tags.Add("{$Archive.Category$}", art.Category, "string");
+							categories[art.Category] = group;
+							groups.Add(group);
+						}
+						break;
+					case GroupArchive.ByTime:
+						if (group == null || !IsInTimeGroup(group.Articles[0].PublishDate, art.PublishDate))
+						{
+							group = new ArchiveGroup();
+							groups.Add(group);
+						}
+						break;
+					case GroupArchive.ByIndex:
+						if (group == null || group.Articles.Count >= ArchiveGroupDepth)
+						{
+							group = new ArchiveGroup();
+							groups.Add(group);
+						}
+						break;
+					default:
+						if (group == null)
+						{
+							group = new ArchiveGroup();
+							group.Name = OwnerBlog.Name;
+							groups.Add(group);
+						}
+						break;
+				}
+				group.Articles.Add(art);
+			}
+			int first = 1;
+			foreach (ArchiveGroup g in groups)
+			{
+				int last = first + g.Articles.Count - 1;
+				if (ArchiveGrouping == GroupArchive.ByIndex)
+				{
+					g.Name = first + "-" + last;
+					g.Tags.Add("{$Archive.IndexRange$}", g.Name, "string");
+				}
+				else if (ArchiveGrouping == GroupArchive.ByTime)
+				{
+					DateTime from = g.Articles[0].PublishDate;
+					DateTime to = g.Articles[g.Articles.Count - 1].PublishDate;
+					g.Name = from.ToShortDateString() + " - " + to.ToShortDateString();
+					g.Tags.Add("{$Archive.DateRangeShort$}", from.ToString("yyyyMMdd") + "-" + to.ToString("yyyyMMdd"), "string");
+					g.Tags.Add("{$Archive.DateRange$}", g.Name, "string");
+					g.Tags.Add("{$Archive.DateRangeLong$}", from.ToLongDateString() + " - " + to.ToLongDateString(), "string");
+				}
+				first = last + 1;
+			}
+			Galvirel.Collections.DescribedStringCollection indexItems = new Galvirel.Collections.DescribedStringCollection();
+			foreach (ArchiveGroup g in groups)
+			{
+				if (PublishCancelled(ref result)) return result;
+				Template tmpl = Templates["ArchivePage"];
+				foreach (DescribedString tag in g.Tags)
+					tmpl.CustomTags.Add(tag.Name, tag.Value, tag.Type);
+				SetArchiveTemplateContext(tmpl, publishMode, null);
+				Template_BlogArchiveName = g.Name;
+				g.Articles.CopySortStyle(articles);
+				g.Articles.Sort();
+				if (ArchiveGrouping == GroupArchive.Single)
+				{
+					PublishFile(GetLocalArchivePath(), GetFtpArchivePath(), tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.BlogPublish, g.Articles, publishMode));
+				}
+				else
+				{
+					string url = GetHttpArchiveFilePath(tmpl);
+					indexItems.Add(url, url, g.Name);
+					PublishFile(GetLocalSubArchivePath(tmpl), GetFtpSubArchivePath(tmpl), tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.BlogPublish, g.Articles, publishMode));
+				}
+			}
+			Template_BlogArchiveName = null;
+			if (ArchiveGrouping != GroupArchive.Single)
+			{
+				Template tmpl = Templates["ArchiveIndex"];
+				tmpl.ArchiveIndexItems = indexItems;
+				PublishFile(GetLocalArchivePath(), GetFtpArchivePath(ArchiveIndexFileName), tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.ArchiveIndex, archived, publishMode));
+			}
+			return result;
+		}
+		/// <summary>
+		/// Writes the blog's RSS to RSSLocalFile, for FtpRssDir.
+		/// </summary>
+		private PostResult PublishRss(ArticleSelection articles, Drop.PublishMode publishMode, ref PostResult result)
+		{
+			if (PublishCancelled(ref result)) return result;
+			Log("Writing RSS file to " + RSSLocalFile, "PublishRss", LogLevel.Basic, LogEventSeverity.Info);
+			MiscUtil.CreatePath(MiscUtil.GetFileDir(RSSLocalFile));
+			OwnerBlog.ToRss().CleanXmlDocument().Save(RSSLocalFile);
+			QueueUpload(RSSLocalFile, GetFtpRssPath());
+			return result;
+		}
+		/// <summary>
+		/// Renders the CustomIndex template over the selected articles into CustomIndexLocalFile,
+		/// for FtpCustomIndexDir.
+		/// </summary>
+		private PostResult PublishCustomIndex(ArticleSelection articles, Drop.PublishMode publishMode, ref PostResult result)
+		{
+			if (PublishCancelled(ref result)) return result;
+			Template tmpl = Templates["CustomIndex"];
+			SetArchiveTemplateContext(tmpl, publishMode, null);
+			PublishFile(CustomIndexLocalFile, GetFtpIndexPath(), tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.BlogPublish, articles, publishMode));
+			return result;
 		}
 		/// <summary>
 		/// True when compDate falls in [baseDate, baseDate + ArchiveGroupDepth days). Example: a
@@ -1469,7 +1752,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				}
 			}
 			if (republish)
-				PublishBlog(Drop.PublishMode.AllArticles);
+				PublishBlog(Drop.PublishMode.All);
 			else
 			{
 				if (FtpUpload)
@@ -1492,7 +1775,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			for (int i = 0; i < sourceBlog.Articles.Count && i < numPosts; i++)
 				arlAs.Add(sourceBlog.Articles[i]);
 			Article[] ars = (Article[])arlAs.ToArray(typeof(Article));
-			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.OverWrite, ars);
+			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Replace, ars);
 			RaiseImportStopped();
 		}
 		public override void ImportRecentPosts(DateTime afterDate)
@@ -1506,14 +1789,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					arlAs.Add(sourceBlog.Articles[i]);
 			}
 			Article[] ars = (Article[])arlAs.ToArray(typeof(Article));
-			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.OverWrite, ars);
+			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Replace, ars);
 			RaiseImportStopped();
 		}
 		public override void ImportAllPosts()
 		{
 			RaiseImportStarted();
 			Blog sourceBlog = GetRemoteBlog();
-			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.OverWrite, sourceBlog);
+			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Replace, sourceBlog);
 			RaiseImportStopped();
 		}
 		public override int GetRemotePostCount()
@@ -1559,12 +1842,13 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					sr.Close();
 					File.Delete(tmpFile);
 				}
-				Blog b = new Blog(blogXml);
+				Blog b = new Blog();
+				b.LoadXml(blogXml);
 				return b;
 			}
 			catch (Exception Ex)
 			{
-				Log(Ex.Message, "GetRemoteBlog", LogLevel.Normal, LogEventSeverity.CriticalFailure);
+				Log(Ex.Message, "GetRemoteBlog", LogLevel.Basic, LogEventSeverity.Critical);
 				return null;
 			}
 		}
@@ -1610,7 +1894,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 							// throwing.
 							if (e2.ResultCode != 530) throw e2;
 							req.Message = e2.Message;
-							Log(e.Message, "ProcessUploadQueue", LogLevel.Verbose, LogEventSeverity.CriticalFailure);
+							Log(e.Message, "ProcessUploadQueue", LogLevel.DebugDetail, LogEventSeverity.Critical);
 						}
 					}
 					if (!authd)
@@ -1620,7 +1904,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				}
 				if (!authd)
 				{
-					Log(e.Message, "ProcessUploadQueue", LogLevel.Verbose, LogEventSeverity.CriticalFailure);
+					Log(e.Message, "ProcessUploadQueue", LogLevel.DebugDetail, LogEventSeverity.Critical);
 					throw e;
 				}
 			}
@@ -1642,7 +1926,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			}
 			catch (Exception Ex)
 			{
-				Log(Ex.Message, "Synchronize", LogLevel.Normal, LogEventSeverity.Warning);
+				Log(Ex.Message, "Synchronize", LogLevel.Basic, LogEventSeverity.Minor);
 			}
 			RaiseSynchronizeStopped();
 		}
@@ -1662,7 +1946,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				if (this.Cancelled)
 				{
 					this.UploadQueue.Clear();
-					Log("Publish cancelled by user.","ProcessUploadQueue()",LogLevel.Verbose,LogEventSeverity.Warning);
+					Log("Publish cancelled by user.","ProcessUploadQueue()",LogLevel.DebugDetail,LogEventSeverity.Minor);
 					break;
 				}
 				try
@@ -1679,15 +1963,15 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 							{
 								if (!File.Exists(localFile))
 								{
-									Log("Cannot upload file " + localFile + " to " + remDir + " because the file " + localFile + " does not exist.", "ProcessUploadQueue", LogLevel.Verbose, LogEventSeverity.CriticalFailure);
+									Log("Cannot upload file " + localFile + " to " + remDir + " because the file " + localFile + " does not exist.", "ProcessUploadQueue", LogLevel.DebugDetail, LogEventSeverity.Critical);
 									// This break leaves only the switch, so the entry stays queued
 									// for a later run.
 									break;
 								}
 							}
-							Log("Navigating to " + lDir + " to upload file " + localFile, "ProcessUploadQueue", LogLevel.Normal, LogEventSeverity.Informational);
+							Log("Navigating to " + lDir + " to upload file " + localFile, "ProcessUploadQueue", LogLevel.Basic, LogEventSeverity.Info);
 							FtpCreateNavDir(ftp, lDir);
-							Log("Uploading " + localFile + " to current directory (" + remDir + ")", "ProcessUploadQueue", LogLevel.Normal, LogEventSeverity.Informational);
+							Log("Uploading " + localFile + " to current directory (" + remDir + ")", "ProcessUploadQueue", LogLevel.Basic, LogEventSeverity.Info);
 							ftp.Upload(localFile, fileName);
 							Log("Upload complete");
 							//-- Upload successful, remove from queue
@@ -1699,14 +1983,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 							string wDir = ufile.Remote;
 							string pDir = MiscUtil.GetFileDir(wDir);
 							string fDir = MiscUtil.GetFileName(wDir);
-							Log("Navigating to " + pDir, "ProcessUploadQueue", LogLevel.Normal, LogEventSeverity.Informational);
+							Log("Navigating to " + pDir, "ProcessUploadQueue", LogLevel.Basic, LogEventSeverity.Info);
 							try
 							{
 								ftp.ChangeDir(pDir);
-								Log("Navigation to " + pDir + " complete", "ProcessUploadQueue", LogLevel.Normal, LogEventSeverity.Informational);
-								Log("Deleting file " + fDir, "ProcessUploadQueue", LogLevel.Normal, LogEventSeverity.Informational);
+								Log("Navigation to " + pDir + " complete", "ProcessUploadQueue", LogLevel.Basic, LogEventSeverity.Info);
+								Log("Deleting file " + fDir, "ProcessUploadQueue", LogLevel.Basic, LogEventSeverity.Info);
 								ftp.DeleteFile(fDir);
-								Log("File " + wDir + " deleted from FTP server", "ProcessUploadQueue", LogLevel.Verbose, LogEventSeverity.Informational);
+								Log("File " + wDir + " deleted from FTP server", "ProcessUploadQueue", LogLevel.DebugDetail, LogEventSeverity.Info);
 							}
 							catch (FtpClient.FtpException ee)
 							{
@@ -1722,13 +2006,13 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 							//-- Remove entry regardless (file exists or not)
 							UploadQueue.RemoveAt(i);
 							i -= 1;
-							Log("File/action purged from FTP upload queue.", "ProcessUploadQueue", LogLevel.Normal, LogEventSeverity.Informational);
+							Log("File/action purged from FTP upload queue.", "ProcessUploadQueue", LogLevel.Basic, LogEventSeverity.Info);
 							break;
 					}
 				}
 				catch (Exception Exx)
 				{
-					Log(Exx.Message, "ProcessUploadQueue", LogLevel.Verbose, LogEventSeverity.CriticalFailure);
+					Log(Exx.Message, "ProcessUploadQueue", LogLevel.DebugDetail, LogEventSeverity.Critical);
 				}
 			}
 			ftp.Close();
@@ -1743,14 +2027,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			try
 			{
 				ftp.ChangeDir(dir);
-				Log("FTP navigation to " + dir + " complete.", "FtpCreateNavDir", LogLevel.Normal, LogEventSeverity.Informational);
+				Log("FTP navigation to " + dir + " complete.", "FtpCreateNavDir", LogLevel.Basic, LogEventSeverity.Info);
 			}
 			catch (FtpClient.FtpException exn)
 			{
 				if (exn.ResultCode == 550)
 				{	//-- Nonexistent: so create
-					Log("Navigation to " + dir + " on FTP server failed because " + dir + " does not exist.", "FtpCreateNavDir", LogLevel.Verbose, LogEventSeverity.Warning);
-					Log("Attempting to create a directory path for " + dir, "FtpCreateNavDir", LogLevel.Verbose, LogEventSeverity.Informational);
+					Log("Navigation to " + dir + " on FTP server failed because " + dir + " does not exist.", "FtpCreateNavDir", LogLevel.DebugDetail, LogEventSeverity.Minor);
+					Log("Attempting to create a directory path for " + dir, "FtpCreateNavDir", LogLevel.DebugDetail, LogEventSeverity.Info);
 					dir = dir.Replace("\\", "/");
 					string[] dirPath = dir.Split('/');
 					for (int i = 0; i < dirPath.Length; i++)
@@ -1765,14 +2049,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 							}
 							if (!ftp.DirExists(tDir))
 							{
-								Log(tDir + " does not exist on FTP server. Creating directory.", "FtpCreateNavDir", LogLevel.Normal, LogEventSeverity.Informational);
+								Log(tDir + " does not exist on FTP server. Creating directory.", "FtpCreateNavDir", LogLevel.Basic, LogEventSeverity.Info);
 								ftp.MakeDir(tDir);
-								Log("Directory " + tDir + " created on FTP server", "FtpCreateNavDir", LogLevel.Verbose, LogEventSeverity.Informational);
+								Log("Directory " + tDir + " created on FTP server", "FtpCreateNavDir", LogLevel.DebugDetail, LogEventSeverity.Info);
 							}
 						}
 					}
 					ftp.ChangeDir(dir);
-					Log("FTP navigation to " + dir + " complete", "FtpCreateNavDir", LogLevel.Normal, LogEventSeverity.Informational);
+					Log("FTP navigation to " + dir + " complete", "FtpCreateNavDir", LogLevel.Basic, LogEventSeverity.Info);
 				}
 				else
 				{
@@ -1842,7 +2126,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			{
 				string strTA = tmpl.Value;
 				tmpl.Value = RetS;
-				RetS = tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.OwnerDrop, null, Drop.PublishMode.AllArticles);
+				RetS = tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.General, null, Drop.PublishMode.All);
 				tmpl.Value = strTA;
 			}
 			return RetS;
@@ -1921,7 +2205,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			{
 				string strTA = tmpl.Value;
 				tmpl.Value = RetS;
-				RetS = tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.OwnerDrop, null, Drop.PublishMode.AllArticles);
+				RetS = tmpl.ExecTemplate(null, OwnerBlog, this, null, Template.TemplateContext.General, null, Drop.PublishMode.All);
 				tmpl.Value = strTA;
 			}
 			return RetS;
@@ -1997,7 +2281,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					tmpl.Language = "PowerBlogTemplate";
 					tmpl.Id = "ArticleName";
 					tmpl.Value = this.ArticleFileName;
-					outp = tmpl.ExecTemplate(null, this.OwnerBlog, this, art, Template.TemplateContext.OwnerDrop, null, Drop.PublishMode.UnpublishedOnly);
+					outp = tmpl.ExecTemplate(null, this.OwnerBlog, this, art, Template.TemplateContext.General, null, Drop.PublishMode.New);
 					return outp;
 				default:
 					return art.Id.Replace(":", "").Replace("\\", "").Replace("/", "").Replace("|", "").Replace("?", "").Replace("*", "").Replace("\"", "").Replace("<", "").Replace(">", "");
@@ -2027,7 +2311,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					sfTmpl.Id = "ArticleName";
 					sfTmpl.Value = ArticleSubFileName;
 					string sDirName = "";
-					sDirName = sfTmpl.ExecTemplate(null, OwnerBlog, this, art, Template.TemplateContext.OwnerDrop, null, Drop.PublishMode.UnpublishedOnly);
+					sDirName = sfTmpl.ExecTemplate(null, OwnerBlog, this, art, Template.TemplateContext.General, null, Drop.PublishMode.New);
 					genFN = ArticleFilePrefix;
 					genFN += RetS;
 					genFN += ArticleFileSuffix;
@@ -2040,7 +2324,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 					dfTmpl.Id = "ArticleName";
 					dfTmpl.Value = ArticleSubdirName;
 					string dffn = "";
-					dffn = dfTmpl.ExecTemplate(null, OwnerBlog, this, art, Template.TemplateContext.OwnerDrop, null, Drop.PublishMode.UnpublishedOnly);
+					dffn = dfTmpl.ExecTemplate(null, OwnerBlog, this, art, Template.TemplateContext.General, null, Drop.PublishMode.New);
 					genFN = dffn;
 					genFN += "\\";
 					genFN += ArticleFilePrefix;
@@ -2085,7 +2369,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 		private string GetFtpRssPath()
 		{
-			string RetS = FtpBlogPageDir;
+			string RetS = FtpRssDir;
 			if (RetS.LastIndexOf("/") != RetS.Length - 1) RetS += "/";
 			RetS += MiscUtil.GetFileName(RSSLocalFile);
 			return RetS;
@@ -2099,7 +2383,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		}
 		private string GetFtpIndexPath()
 		{
-			string RetS = FtpBlogPageDir;
+			string RetS = FtpCustomIndexDir;
 			if (RetS.LastIndexOf("/") != RetS.Length - 1) RetS += "/";
 			RetS += MiscUtil.GetFileName(CustomIndexLocalFile);
 			return RetS;

@@ -3,14 +3,10 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Galvirel.Utilities;
-using Galvirel.Web;
 using Galvirel.Applications.BlogObjects;
-using Galvirel.Applications.BlogObjects.GUI;
 using Galvirel.Applications.BlogObjects.Publishing;
 using Galvirel.Applications.BlogObjects.Publishing.Drops;
 using Galvirel.Applications.BlogObjects.Publishing.Drops.Gui;
-using Galvirel.Applications.BlogObjects.StorageObjects;
 using Galvirel.Applications.BlogObjects.Publishing.WinForms;
 
 namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
@@ -231,19 +227,12 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 		#endregion
 
 		#region Event handlers
-		private System.EventHandler okEventHandler;
-		private System.EventHandler cancelEventHandler;
-		private DescribedEventHandler okDescribedEventHandler;
-		private DescribedEventHandler cancelDescribedEventHandler;
+		private System.EventHandler doSave;
+		private System.EventHandler doCancel;
+		private DescribedEventHandler doEditTemplate;
+		private DescribedEventHandler doEditScript;
 		#endregion
 		 
-		#region Local properties
-		// ==============================================
-		// Drop - the Drop object that goes with this form
-		// ==============================================
-		public Drop Drop {get;set;}
-		#endregion
-
 		#region Local state
 		private System.ComponentModel.Container components = null;
 		private bool bCancel = false;

@@ -4,11 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using Galvirel;
-using Galvirel.Common.GuiHelper;
 using Galvirel.Applications.BlogObjects;
-using Galvirel.Applications.BlogObjects.DomainObjects;
 using Galvirel.Applications.BlogObjects.Publishing.Drops;
-using Galvirel.Applications.BlogObjects.Publishing.WinFormsHelpers;
 
 namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 {

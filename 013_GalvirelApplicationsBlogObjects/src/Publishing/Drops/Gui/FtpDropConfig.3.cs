@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 using Galvirel.Applications.BlogObjects;
 using Galvirel.Applications.BlogObjects.Collections;
-using Galvirel.Applications.BlogObjects.Formatting;
-using Galvirel.Applications.BlogObjects.Management;
 using Galvirel.Applications.BlogObjects.Publishing;
 using Galvirel.Applications.BlogObjects.Publishing.WinForms;
-using Galvirel.Applications.Utilities;
 
 using MSScriptControl;
 
@@ -63,33 +60,33 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 			// Synchronized accessors lock on this instance, so adding and removing handlers from
 			// different threads do not race on the delegate field.
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { a += value; }
+			add { doSave += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { a -= value; }
+			remove { doSave -= value; }
 		}
 
 		public event System.EventHandler ConfigCancelled
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { b += value; }
+			add { doCancel += value; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { b -= value; }
+			remove { doCancel -= value; }
 		}
 
         public event Galvirel.Applications.DescribedEventHandler ShowTemplateEditor
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { c += value; }
+            add { doEditTemplate += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { c -= value; }
+            remove { doEditTemplate -= value; }
         }
 
         public event Galvirel.Applications.DescribedEventHandler ShowScriptEditor
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { d += value; }
+            add { doEditScript += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { d -= value; }
+            remove { doEditScript -= value; }
         }
 
 		#endregion
@@ -175,26 +172,26 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 
             switch(Drop.BlogPageSelectionType) 
             {
-                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.Count :
+                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.RecentDate :
                     rdoShowArticlesA.Checked = true;
                     rdoShowArticlesB.Checked = false;
                     rdoShowArticlesC.Checked = false;
                     rdoShowArticlesD.Checked = false;
                     break;
                     
-                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.Span :
+                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.RecentCount :
                     rdoShowArticlesA.Checked = false;
                     rdoShowArticlesB.Checked = true;
                     rdoShowArticlesC.Checked = false;
                     rdoShowArticlesD.Checked = false;
                     break;
-                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.List :
+                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.Published :
                     rdoShowArticlesA.Checked = false;
                     rdoShowArticlesB.Checked = false;
                     rdoShowArticlesC.Checked = true;
                     rdoShowArticlesD.Checked = false;
                     break;
-                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.All :
+                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.User :
                     rdoShowArticlesA.Checked = false;
                     rdoShowArticlesB.Checked = false;
                     rdoShowArticlesC.Checked = false;
@@ -226,14 +223,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
                     rdoSortByIndex.Checked = false;
                     rdoSortByUI.Checked = false;
                     break;
-                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SortType.TreeList :
+                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SortType.Index :
                     rdoSortByCreateDate.Checked = false;
                     rdoSortByModifiedDate.Checked = false;
                     rdoSortByPublishDate.Checked = false;
                     rdoSortByIndex.Checked = true;
                     rdoSortByUI.Checked = false;
                     break;
-                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SortType.UiLocation :
+                case Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SortType.User :
                     rdoSortByCreateDate.Checked = false;
                     rdoSortByModifiedDate.Checked = false;
                     rdoSortByPublishDate.Checked = false;
@@ -439,8 +436,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 
             // Sync Tab ------------------------
             cbSync.Checked = Drop.SynchronizeOnLoad;
-            // The sync method is shown by its enum name.
-            cboSyncMethod.Text = Drop.SynchronizeMethod.ToString();
+            // The sync method is shown by its enum name in lower case, as the method box lists it.
+            cboSyncMethod.Text = Drop.SynchronizeMethod.ToString().ToLower();
 
             // Previews and view state are rebuilt only after all fields hold the drop's values.
             bResetting = false;

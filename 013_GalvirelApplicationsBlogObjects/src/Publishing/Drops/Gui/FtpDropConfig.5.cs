@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using BlogObjects2;
-using BlogObjects2.Configuration;
-using BlogObjects2.Configuration.XmlConfig;
 using Galvirel.Applications.BlogObjects;
 using Galvirel.Applications.BlogObjects.Publishing;
 using Galvirel.Applications.BlogObjects.Publishing.WinForms;

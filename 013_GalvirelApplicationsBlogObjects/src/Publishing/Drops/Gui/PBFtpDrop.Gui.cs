@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
-using CommonUtil;
 using Galvirel.Applications;
-using Galvirel.Applications.WinForms.Hosts;
 using Galvirel.Applications.BlogObjects;
 using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Publishing.WinForms;
@@ -41,7 +39,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 
 				if (rdoShowArticlesA.Checked)
 				{
-					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.Count;
+					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.RecentDate;
 					// The combo text has " or " stripped so a two-word caption can match a single
 					// enum name, matched case-insensitively. A caption that maps to no
 					// SelectionMode member throws and ends the save here.
@@ -49,7 +47,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 				}
 				if (rdoShowArticlesB.Checked)
 				{
-					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.Age;
+					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.RecentCount;
 					// int.Parse throws on empty, non-numeric or out-of-range text, which aborts
 					// every later assignment in this method.
 					OFtpDrop.BlogPageSelectionValue = int.Parse(txtShowArticlesBA.Text);
@@ -57,35 +55,35 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 				}
 				if (rdoShowArticlesC.Checked)
 				{
-					// The cache-window and full-list choices write only the selection type.
+					// The published and user-interface choices write only the selection type.
 					// Whatever selection value and mode the drop already held are left as they
 					// were.
-					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.CacheWindow;
+					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.Published;
 				}
 				if (rdoShowArticlesD.Checked)
 				{
-					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.FullList;
+					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.User;
 				}
 
 				if (rdoSortByCreateDate.Checked)
 				{
-					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.ByCreateDate;
+					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.CreateDate;
 				}
 				if (rdoSortByModifiedDate.Checked)
 				{
-					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.ByModifyDate;
+					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.ModifyDate;
 				}
 				if (rdoSortByPublishDate.Checked)
 				{
-					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.ByPublishDate;
+					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.PublishDate;
 				}
 				if (rdoSortByIndex.Checked)
 				{
-					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.ByIndex;
+					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.Index;
 				}
 				if (rdoSortByUI.Checked)
 				{
-					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.ByUi;
+					OFtpDrop.BlogPageSortType = ArticleSelection.SortType.User;
 				}
 
 				// Any state other than Ascending is stored as Descending, including neither button
@@ -522,7 +520,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 				rdoSortByPublishDate.Checked = false;
 				rdoSortByIndex.Checked = false;
 				bRdoSortByChanging = false;
-				// Sorting by UI forces the full-list selection. Checking D here runs
+				// Sorting by UI forces the user-interface selection. Checking D here runs
 				// rdoShowArticlesD_CheckedChanged, which unchecks A, B and C. UpdateView then runs
 				// again in this handler.
 				rdoShowArticlesD.Checked = true;

@@ -19,22 +19,6 @@ namespace Tests
 		// "new drop AXScript d1" walks the drop's settings: version, creator, notify, name.
 		static readonly string[] NewAxScriptDrop = {"new drop AXScript d1", "1.0", "me", "n", "Scripted"};
 
-		/// <summary>
-		/// The console lines: strings and arrays of strings, in order.
-		/// </summary>
-		static string[] Lines(params object[] parts)
-		{
-			System.Collections.ArrayList all = new System.Collections.ArrayList();
-			foreach (object part in parts)
-			{
-				if (part is string[])
-					all.AddRange((string[])part);
-				else
-					all.Add(part);
-			}
-			return (string[])all.ToArray(typeof(string));
-		}
-
 		[Fact]
 		public void NewDropListsTheRegisteredTypesAndMakesThatType()
 		{

@@ -53,23 +53,12 @@ namespace Tests
 			string[] start = {"new blog " + name, "blog name Blog " + name, "save " + Path.Combine(work, name + ".blog"),
 				"new drop Ftp f1", "n", "Cancel", "drop config ftpUpload true", "drop config ftpServer 127.0.0.1",
 				"drop config ftpPort " + port, "drop config loginId u", "drop config password p", "drop config NotifyPBNet false"};
-			string[] all = new string[start.Length + lines.Length];
-			start.CopyTo(all, 0);
-			lines.CopyTo(all, start.Length);
-			return all;
+			return Lines(start, lines);
 		}
 
 		static string[] Post(string id, string title, string body)
 		{
 			return new string[] {"new article " + id, "article title " + title, "article body " + body, "article post true"};
-		}
-
-		static string[] Join(params string[][] parts)
-		{
-			System.Collections.ArrayList all = new System.Collections.ArrayList();
-			foreach (string[] part in parts)
-				all.AddRange(part);
-			return (string[])all.ToArray(typeof(string));
 		}
 
 		string Remote(string path)
@@ -80,7 +69,7 @@ namespace Tests
 		[Fact]
 		public void ArticlePostRendersTheArticlePageAndUploadsIt()
 		{
-			string o = Run(FtpBlog("b1", Join(Post("a1", "First post", "Hello <b>world</b>"), new string[] {"article xml"})));
+			string o = Run(FtpBlog("b1", Lines(Post("a1", "First post", "Hello <b>world</b>"), new string[] {"article xml"})));
 			string page = Remote("articles/a1.htm");
 			Assert.Contains("<h1>First post</h1>", page);
 			Assert.Contains("<div>Hello <b>world</b></div>", page);
@@ -92,7 +81,7 @@ namespace Tests
 		[Fact]
 		public void BlogPublishAllUploadsEveryPageTheRssAndTheBlogFile()
 		{
-			Run(FtpBlog("b1", Join(Post("a1", "First post", "Body one"), Post("a2", "Second post", "Body two"),
+			Run(FtpBlog("b1", Lines(Post("a1", "First post", "Body one"), Post("a2", "Second post", "Body two"),
 				new string[] {"blog publish All", "select article a2", "article body Body two edited", "blog publish All"})));
 			string blogPage = Remote("default.htm");
 			Assert.Contains("First post", blogPage);
@@ -108,7 +97,7 @@ namespace Tests
 		public void WrongPasswordEndsInAFailedResultWithTheServersMessage()
 		{
 			string file = Path.Combine(work, "b1.blog");
-			Run(FtpBlog("b1", Join(Post("a1", "First post", "Body one"), new string[] {"drop config password bad", "save"})));
+			Run(FtpBlog("b1", Lines(Post("a1", "First post", "Body one"), new string[] {"drop config password bad", "save"})));
 			Blog blog = new Blog(file);
 			PostResult result = blog.Publish(Drop.PublishMode.All);
 			Assert.False(result.PostSuccess);
@@ -118,7 +107,7 @@ namespace Tests
 		[Fact]
 		public void ImportAndSynchronizeReadThePublishedBlogFileByFtpOrHttp()
 		{
-			Run(FtpBlog("b1", Join(Post("a1", "First post", "Body one"), Post("a2", "Second post", "Body two"))));
+			Run(FtpBlog("b1", Lines(Post("a1", "First post", "Body one"), Post("a2", "Second post", "Body two"))));
 			string o = Run(FtpBlog("b2", "drop config syncMethod ftp", "drop eval Drop.ImportAllPosts()", "list articles"));
 			Assert.Contains("a1\tFirst post", o);
 			Assert.Contains("a2\tSecond post", o);
@@ -144,12 +133,12 @@ namespace Tests
 		[Fact]
 		public void FileNamingOptionsNameTheArticleFilesAndARenameDeletesTheOldFile()
 		{
-			Run(FtpBlog("b1", Join(Post("a1", "First post", "Body one"), new string[] {
+			Run(FtpBlog("b1", Lines(Post("a1", "First post", "Body one"), new string[] {
 				"drop config ArticlesFileNameOption ByTitle", "drop config ArticlesFilePrefix p_", "drop config ArticlesFileSuffix _s",
 				"drop config ArticlesFileExt .html", "drop config ArticlesFolderFileNameOption Both", "article post true"})));
 			Assert.Contains("Body one", Remote("articles/p_First post_s/p_First post_s.html"));
 			Assert.False(File.Exists(Path.Combine(root, "articles/a1.htm")));
-			Run(FtpBlog("b2", Join(new string[] {"drop config ArticlesFolderFileNameOption Defined", "drop config ArticleSubdirName {$Article.Id$}x"},
+			Run(FtpBlog("b2", Lines(new string[] {"drop config ArticlesFolderFileNameOption Defined", "drop config ArticleSubdirName {$Article.Id$}x"},
 				Post("a2", "Second", "Body two"))));
 			Assert.Contains("Body two", Remote("articles/a2x/a2.htm"));
 		}
@@ -159,7 +148,7 @@ namespace Tests
 		{
 			string[] categories = {"select article a1", "article eval Article.Category = 'cats'", "select article a2",
 				"article eval Article.Category = 'dogs'", "select article a3", "article eval Article.Category = 'dogs'"};
-			Run(FtpBlog("b1", Join(Post("a1", "One", "Body one"), Post("a2", "Two", "Body two"), Post("a3", "Three", "Body three"), categories,
+			Run(FtpBlog("b1", Lines(Post("a1", "One", "Body one"), Post("a2", "Two", "Body two"), Post("a3", "Three", "Body three"), categories,
 				new string[] {"drop config ArchiveGrouping ByCategory", "drop config ArchiveFilename {$Archive.Category$}.htm",
 				"drop config ArchiveIndexFilename index.htm", "blog publish All"})));
 			Assert.Contains("Body one", Remote("archives/cats.htm"));
@@ -167,7 +156,7 @@ namespace Tests
 			Assert.Contains("Body three", Remote("archives/dogs.htm"));
 			Assert.Contains("<a href=\"http:// ... /archives/dogs.htm\">dogs</a>", Remote("archives/index.htm"));
 			Assert.Contains("archives/index.htm", Remote("default.htm"));
-			Run(FtpBlog("b2", Join(Post("a1", "One", "Body one"), Post("a2", "Two", "Body two"), Post("a3", "Three", "Body three"),
+			Run(FtpBlog("b2", Lines(Post("a1", "One", "Body one"), Post("a2", "Two", "Body two"), Post("a3", "Three", "Body three"),
 				new string[] {"drop config ArchiveGrouping ByIndex", "drop config ArchiveGroupDepth 2", "drop config ArchiveFilename n{$Archive.IndexRange$}.htm",
 				"drop config ArchiveIndexFilename index.htm", "blog publish All"})));
 			Assert.Contains("Body two", Remote("archives/n1-2.htm"));
@@ -179,7 +168,7 @@ namespace Tests
 		public void UploadQueueMakesMissingFoldersAndDropsADeleteOfAMissingFile()
 		{
 			string file = Path.Combine(work, "b1.blog");
-			Run(FtpBlog("b1", Join(new string[] {"drop config ftpArticlePagesDestDir /site/blog/articles/"}, Post("a1", "First post", "Body one"),
+			Run(FtpBlog("b1", Lines(new string[] {"drop config ftpArticlePagesDestDir /site/blog/articles/"}, Post("a1", "First post", "Body one"),
 				new string[] {"save"})));
 			string page = Path.Combine(root, "site/blog/articles/a1.htm");
 			Assert.True(File.Exists(page));
@@ -193,7 +182,7 @@ namespace Tests
 		public void PublishPingsTheWeblogNotifyServiceThroughTheHttpProxy()
 		{
 			string file = Path.Combine(work, "b1.blog");
-			Run(FtpBlog("b1", Join(Post("a1", "First post", "Body one"), new string[] {"drop config NotifyPBNet true",
+			Run(FtpBlog("b1", Lines(Post("a1", "First post", "Body one"), new string[] {"drop config NotifyPBNet true",
 				"drop config url http://blog.example/b1/", "save"})));
 			string script = Path.GetFullPath(Path.Combine(TestDir, "../../../stubs/BlogNotifyService/blognotify_service.py"));
 			Process notify = Process.Start(new ProcessStartInfo("/usr/bin/python3", script + " 0") {UseShellExecute = false, RedirectStandardOutput = true});

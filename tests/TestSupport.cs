@@ -52,6 +52,22 @@ namespace Tests
 			return output.ToString();
 		}
 
+		/// <summary>
+		/// The console lines: strings and arrays of strings, in order.
+		/// </summary>
+		public static string[] Lines(params object[] parts)
+		{
+			System.Collections.ArrayList all = new System.Collections.ArrayList();
+			foreach (object part in parts)
+			{
+				if (part is string[])
+					all.AddRange((string[])part);
+				else
+					all.Add(part);
+			}
+			return (string[])all.ToArray(typeof(string));
+		}
+
 		public static string TempDir()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "blogtests-" + MiscUtil.RandomString(8, true));

@@ -480,8 +480,9 @@ namespace Galvirel.Applications.BlogObjects.Publishing
 			{
 				int count = 0;
 				for (int i = 0; i < this.QueueItems.Items.Count; i++) {
+					PublishQueueItem item = (PublishQueueItem)this.QueueItems.Items[i];
 					// An item cancelled before it started never runs, so it is not waited for.
-					if (!((PublishQueueItem)this.QueueItems.Items[i]).HasFinished && (((PublishQueueItem)this.QueueItems.Items[i]).HasStarted || !this.QueueItems.GetItemChecked(i))) {
+					if (!item.HasFinished && (item.HasStarted || !this.QueueItems.GetItemChecked(i))) {
 						count++;
 					}
 				}

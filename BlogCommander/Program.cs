@@ -13,6 +13,9 @@ namespace BlogCommanderProgram
 		{
 			Globals.WindowsUI = false;
 			new BlogCommander(Console.In, Console.Out, Console.Error).Run(args, null, null, null, null);
+			// The library's background work (Blog.Load's date caching) ends before the program does.
+			if (Globals.BgThread != null)
+				Globals.BgThread.Join();
 		}
 	}
 }

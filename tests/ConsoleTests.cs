@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using Galvirel;
 using Galvirel.Applications.BlogObjects;
@@ -101,6 +102,31 @@ namespace Tests
 			Assert.Contains("new blog [id]", o);
 			Assert.Contains("Debug mode: True", o);
 			Assert.Matches("> [A-Za-z0-9]{8}\r?\n", o);
+		}
+
+		[Fact]
+		public void ProgramEndsCleanlyAfterLoadingABlogWithNoDisplay()
+		{
+			string file = Path.Combine(TempDir(), "b1.blog");
+			Run("new blog b1", "new article a1", "article title First", "new article a2", "article title Second",
+				"new drop AXScript d1", "Cancel", "save " + file);
+			for (int i = 0; i < 3; i++)
+			{
+				ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestDir, "BlogCommander.exe") + "\" \"" + file + "\"")
+					{UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true};
+				psi.EnvironmentVariables.Remove("DISPLAY");
+				psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+				using (Process program = Process.Start(psi))
+				{
+					program.StandardInput.Write("list articles\nselect drop d1\ndrop xml\nexit\n");
+					program.StandardInput.Close();
+					string o = program.StandardOutput.ReadToEnd();
+					program.WaitForExit();
+					Assert.Equal(0, program.ExitCode);
+					Assert.Contains("a1\tFirst", o);
+					Assert.Contains("a2\tSecond", o);
+				}
+			}
 		}
 	}
 }

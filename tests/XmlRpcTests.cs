@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Web;
-using System.Web.Hosting;
 using Galvirel.XmlRpc;
 using Galvirel.XmlRpc.Elements;
 using Xunit;
@@ -30,37 +29,6 @@ namespace Galvirel.XmlRpc.Tests
 	/// </summary>
 	public class XmlRpcTestHost : IDisposable
 	{
-		class WorkerRequest : SimpleWorkerRequest
-		{
-			HttpListenerRequest request;
-			byte[] body;
-			public string ContentType = "text/html";
-
-			public WorkerRequest(HttpListenerRequest request, byte[] body, TextWriter output)
-				: base("/", Environment.CurrentDirectory, request.Url.AbsolutePath.TrimStart('/'), request.Url.Query.TrimStart('?'), output)
-			{
-				this.request = request;
-				this.body = body;
-			}
-
-			public override string GetHttpVerbName() { return request.HttpMethod; }
-			public override string GetRawUrl() { return request.RawUrl; }
-			public override byte[] GetPreloadedEntityBody() { return body; }
-			public override bool IsEntireEntityBodyIsPreloaded() { return true; }
-
-			public override string GetKnownRequestHeader(int index)
-			{
-				if(index == HeaderContentLength) return body.Length.ToString();
-				if(index == HeaderContentType) return request.ContentType;
-				return base.GetKnownRequestHeader(index);
-			}
-
-			public override void SendKnownResponseHeader(int index, string value)
-			{
-				if(index == HeaderContentType) ContentType = value;
-			}
-		}
-
 		HttpListener listener = new HttpListener();
 		public string Url;
 
@@ -69,25 +37,7 @@ namespace Galvirel.XmlRpc.Tests
 			Url = "http://127.0.0.1:" + FreePort() + "/rpc";
 			listener.Prefixes.Add(Url.Substring(0, Url.Length - 3));
 			listener.Start();
-			new Thread(() =>
-			{
-				while(listener.IsListening)
-				{
-					HttpListenerContext c;
-					try { c = listener.GetContext(); } catch { return; }
-					MemoryStream body = new MemoryStream();
-					c.Request.InputStream.CopyTo(body);
-					StringWriter output = new StringWriter();
-					WorkerRequest wr = new WorkerRequest(c.Request, body.ToArray(), output);
-					HttpContext context = new HttpContext(wr);
-					handler.ProcessRequest(context);
-					context.Response.Flush();
-					byte[] bytes = Encoding.UTF8.GetBytes(output.ToString());
-					c.Response.ContentType = wr.ContentType;
-					c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-					c.Response.Close();
-				}
-			}) { IsBackground = true }.Start();
+			new Thread(() => XmlRpcExample.WorkerRequest.Serve(listener, handler)) { IsBackground = true }.Start();
 		}
 
 		public static int FreePort()

@@ -1,10 +1,6 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Text;
 using System.Threading;
-using System.Web;
-using System.Web.Hosting;
 using Galvirel.XmlRpc;
 
 namespace XmlRpcExample
@@ -22,40 +18,6 @@ namespace XmlRpcExample
 		public int Add(int a, int b) { return a + b; }
 	}
 
-	/// <summary>
-	/// Hands one HttpListener request to System.Web as a worker request.
-	/// </summary>
-	class WorkerRequest : SimpleWorkerRequest
-	{
-		HttpListenerRequest request;
-		byte[] body;
-		public string ContentType = "text/html";
-
-		public WorkerRequest(HttpListenerRequest request, byte[] body, TextWriter output)
-			: base("/", Environment.CurrentDirectory, request.Url.AbsolutePath.TrimStart('/'), request.Url.Query.TrimStart('?'), output)
-		{
-			this.request = request;
-			this.body = body;
-		}
-
-		public override string GetHttpVerbName() { return request.HttpMethod; }
-		public override string GetRawUrl() { return request.RawUrl; }
-		public override byte[] GetPreloadedEntityBody() { return body; }
-		public override bool IsEntireEntityBodyIsPreloaded() { return true; }
-
-		public override string GetKnownRequestHeader(int index)
-		{
-			if(index == HeaderContentLength) return body.Length.ToString();
-			if(index == HeaderContentType) return request.ContentType;
-			return base.GetKnownRequestHeader(index);
-		}
-
-		public override void SendKnownResponseHeader(int index, string value)
-		{
-			if(index == HeaderContentType) ContentType = value;
-		}
-	}
-
 	class Program
 	{
 		/// <summary>
@@ -67,7 +29,7 @@ namespace XmlRpcExample
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add(url + "/");
 			listener.Start();
-			new Thread(() => Serve(listener, new GreeterService())) { IsBackground = true }.Start();
+			new Thread(() => WorkerRequest.Serve(listener, new GreeterService())) { IsBackground = true }.Start();
 
 			XmlRpcClient client = new XmlRpcClient();
 			Uri uri = new Uri(url);
@@ -84,26 +46,6 @@ namespace XmlRpcExample
 			}
 			Console.WriteLine("GET " + url + " gives the method list page (" + new WebClient().DownloadString(url).Length + " characters).");
 			listener.Close();
-		}
-
-		static void Serve(HttpListener listener, IHttpHandler handler)
-		{
-			while(listener.IsListening)
-			{
-				HttpListenerContext c;
-				try { c = listener.GetContext(); } catch { return; }
-				MemoryStream body = new MemoryStream();
-				c.Request.InputStream.CopyTo(body);
-				StringWriter output = new StringWriter();
-				WorkerRequest wr = new WorkerRequest(c.Request, body.ToArray(), output);
-				HttpContext context = new HttpContext(wr);
-				handler.ProcessRequest(context);
-				context.Response.Flush();
-				byte[] bytes = Encoding.UTF8.GetBytes(output.ToString());
-				c.Response.ContentType = wr.ContentType;
-				c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				c.Response.Close();
-			}
 		}
 	}
 }

@@ -62,9 +62,13 @@ namespace Tests
 				"drop eval Drop.Scripts['PublishArticle'].Value = \"Article.Title = 'Posted by ' + Drop.Name\"",
 				"drop eval Drop.Scripts['PublishBlog'].Language = 'JavaScript'",
 				"drop eval Drop.Scripts['PublishBlog'].Value = \"Blog.Description = 'Published ' + Articles.Count\"",
-				"article post true", "current article", "blog publish All", "current blog"));
+				"article post true", "current article", "blog publish All", "current blog",
+				"drop eval Drop.Scripts['PublishArticle'].Value = \"Article.Title += '!'; Article.CancelPublish = Article.Title.indexOf('!!') < 0\"",
+				"article post true", "current article"));
 			Assert.Contains("Title: Posted by Scripted", o);
 			Assert.Contains("Description:\r\n\tPublished 1", o);
+			// A post that the drop's script cancels runs that script once.
+			Assert.Matches("Title: Posted by Scripted!\r?\n", o);
 		}
 
 		[Fact]

@@ -1611,12 +1611,12 @@ namespace Galvirel.Applications.BlogObjects
                 pub.PublishArticleStopped -= dropPublishPublishStoppedHandler;
                 pub.CredentialsRequested -= credentialsRequestedEventHandler;
 
-                // This break leaves only the inner loop. With the default pass still set, the
-                // outer loop runs the default drop again, so cancelling during the default pass
-                // does not end the publish by itself.
+                // This break leaves only the inner loop. The default pass is cleared first, so the
+                // outer loop ends as well when cancelling during the default pass.
                 if (this.CancelPublish)
                 {
                   // Just break out of this and let the exit routine handle things.
+                  bPublishDefault = false;
                   break;
                 }
 
@@ -1804,19 +1804,24 @@ namespace Galvirel.Applications.BlogObjects
 
       // Remove all drop refs from this article. 
       // Importing will got nuts otherwise.
-      XmlNodeList dropRefNodes = ArticleNode.SelectNodes("ap");
+      XmlNodeList dropRefNodes = HeadNode.SelectNodes("ap");
       foreach (XmlNode dropNode in dropRefNodes)
       {
-        ArticleNode.RemoveChild(dropNode);
+        HeadNode.RemoveChild(dropNode);
       }
 
       // remove old ref first.
       toBlog.RemoveArticle(this);
 
       InnerArticleNode = fromBlog.ImportArticle(this.ArticleNode);
+      InnerSettingsCollection = null;
+      cats = null;
+      _dropRefs = null;
       
       // Set owner blog
       oBlog = fromBlog;
+      this.Settings.SettingChanged += new StringModifiedEventHandler(this.Settings_OnChanged);
+      this.DropReferences.ReferenceRemoved += new ArticleDropReferenceList.ArticleDropReferenceRemovedEventHandler(DropReferences_ReferenceRemoved);
     }
 
     #endregion

@@ -42,7 +42,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 				{
 					// A property that returns null does not compare equal to "", so it is left
 					// untouched.
-					if((string)((PropertyInfo)_feedInfos.GetValue(i)).GetValue (_feed, new object[0]) == "")
+					if(((PropertyInfo)_feedInfos.GetValue(i)).CanWrite && (string)((PropertyInfo)_feedInfos.GetValue(i)).GetValue (_feed, new object[0]) == "")
 					{
 						((PropertyInfo)_feedInfos.GetValue (i)).SetValue (_feed, "__BLOGOBJECTS_REMOVE_VALUE", new object[0]);
 					}
@@ -62,7 +62,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 					// delete simple elements that don't have children
 					if(((PropertyInfo)_entryInfos.GetValue(in2)).PropertyType == typeof(string))
 					{
-						if((string)((PropertyInfo)_entryInfos.GetValue (in2)).GetValue (_entry, new object[0]) == "")
+						if(((PropertyInfo)_entryInfos.GetValue (in2)).CanWrite && (string)((PropertyInfo)_entryInfos.GetValue (in2)).GetValue (_entry, new object[0]) == "")
 						{
 							((PropertyInfo)_entryInfos.GetValue (in2)).SetValue (_entry, "__BLOGOBJECTS_REMOVE_VALUE", new object[0]);
 						}

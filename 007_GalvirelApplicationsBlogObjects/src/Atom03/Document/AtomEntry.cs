@@ -163,11 +163,10 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			get { return this.EntryNode.GetSubNode ("id").InnerText; }
 			set 
 			{ 
-				// The removal marker deletes the element instead of storing the marker text. If no
-				// id element exists, RemoveChild receives null.
+				// The removal marker deletes the element instead of storing the marker text.
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.EntryNode.RemoveChild(this.EntryNode.SelectSingleNode("id"));
+					this.EntryNode.RemoveChild(this.EntryNode.GetSubNode("id"));
 				}
 				else
 				{
@@ -206,7 +205,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			{
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.EntryNode.RemoveChild(this.EntryNode.SelectSingleNode("title"));
+					this.EntryNode.RemoveChild(this.EntryNode.GetSubNode("title"));
 				}
 				else
 				{
@@ -268,7 +267,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 				this.bIssuedDate = false;
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.EntryNode.RemoveChild(this.EntryNode.SelectSingleNode("issued"));
+					this.EntryNode.RemoveChild(this.EntryNode.GetSubNode("issued"));
 				}
 				else
 				{
@@ -349,7 +348,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			{
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.EntryNode.RemoveChild(this.EntryNode.SelectSingleNode("summary"));
+					this.EntryNode.RemoveChild(this.EntryNode.GetSubNode("summary"));
 				}
 				else
 				{
@@ -426,7 +425,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			{ 
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.EntryNode.RemoveChild(this.EntryNode.SelectSingleNode("modified"));
+					this.EntryNode.RemoveChild(this.EntryNode.GetSubNode("modified"));
 				}
 				else
 				{
@@ -471,7 +470,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			{ 
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.EntryNode.RemoveChild(this.EntryNode.SelectSingleNode("created"));
+					this.EntryNode.RemoveChild(this.EntryNode.GetSubNode("created"));
 				}
 				else
 				{

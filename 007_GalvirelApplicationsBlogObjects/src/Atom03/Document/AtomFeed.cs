@@ -240,8 +240,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			{
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					// Removal assumes the element exists; otherwise RemoveChild is given null.
-					this.FeedNode.RemoveChild(this.FeedNode.SelectSingleNode("copyright"));
+					this.FeedNode.RemoveChild(this.FeedNode.GetSubNode("copyright"));
 				}
 				else
 				{
@@ -327,7 +326,7 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			{ 
 				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
 				{
-					this.FeedNode.RemoveChild(this.FeedNode.SelectSingleNode("modified"));
+					this.FeedNode.RemoveChild(this.FeedNode.GetSubNode("modified"));
 				}
 				else
 				{

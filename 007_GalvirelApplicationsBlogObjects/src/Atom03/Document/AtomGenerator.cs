@@ -51,12 +51,22 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 		{
 			get 
 			{ 
-				string sVersion = this._generatorNode.GetXmlAttribute("version");
-				if(sVersion.Trim() == "")
+				string sVersion = this._generatorNode.GetXmlAttribute("version").Trim();
+				int iEnd = 0;
+				while(iEnd < sVersion.Length && ((sVersion[iEnd] >= '0' && sVersion[iEnd] <= '9') || sVersion[iEnd] == '.'))
 				{
-					// A missing version is reported as 1.0. A malformed attribute makes the
-					// Version constructor throw.
+					iEnd++;
+				}
+				sVersion = sVersion.Substring(0, iEnd).Trim('.');
+				if(sVersion == "")
+				{
+					// A missing version is reported as 1.0. Only the leading numeric part of
+					// the attribute is used.
 					sVersion = "1.0";
+				}
+				else if(sVersion.IndexOf('.') < 0)
+				{
+					sVersion += ".0";
 				}
 				return new Version(sVersion);
 			}

@@ -110,12 +110,12 @@ namespace Tests
 			string file = Path.Combine(TempDir(), "b1.blog");
 			Run("new blog b1", "new article a1", "article title First", "new article a2", "article title Second",
 				"new drop AXScript d1", "Cancel", "save " + file);
+			ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestDir, "BlogCommander.exe") + "\" \"" + file + "\"")
+				{UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true};
+			psi.EnvironmentVariables.Remove("DISPLAY");
+			psi.EnvironmentVariables["MONO_IOMAP"] = "all";
 			for (int i = 0; i < 3; i++)
 			{
-				ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestDir, "BlogCommander.exe") + "\" \"" + file + "\"")
-					{UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true};
-				psi.EnvironmentVariables.Remove("DISPLAY");
-				psi.EnvironmentVariables["MONO_IOMAP"] = "all";
 				using (Process program = Process.Start(psi))
 				{
 					program.StandardInput.Write("list articles\nselect drop d1\ndrop xml\nexit\n");
@@ -126,6 +126,16 @@ namespace Tests
 					Assert.Contains("a1\tFirst", o);
 					Assert.Contains("a2\tSecond", o);
 				}
+			}
+			// Input that ends inside an article body, with no "." line and no exit, ends the session.
+			using (Process program = Process.Start(psi))
+			{
+				program.StandardInput.Write("new article a3\narticle body\nlast line\n");
+				program.StandardInput.Close();
+				bool ended = program.WaitForExit(30000);
+				if (!ended)
+					program.Kill();
+				Assert.True(ended);
 			}
 		}
 	}

@@ -94,8 +94,12 @@ namespace Galvirel.Applications.BlogObjects
                     // Prompt is written without a newline so the user types on the same line.
                     ConsoleOut.Write(Prompt);
                     string strCmd = ConsoleIn.ReadLine();
-                    // ReadLine returns null at end of input. The loop does not exit on null, so a
-                    // closed input stream keeps prompting; only 'exit' sets quit.
+                    // ReadLine returns null at end of input, which ends the loop just as 'exit'
+                    // does.
+                    if ( strCmd == null )
+                    {
+                        quit = true;
+                    }
                     if ( strCmd != null )
                     {
                         string firstCmd = strCmd;
@@ -561,10 +565,13 @@ namespace Galvirel.Applications.BlogObjects
                 }
                 catch ( Exception saveBlogError )
                 {
-                    // The failure is recognised by the first 25 characters of the message. A
-                    // shorter message makes Substring throw from inside the catch. Any other save
-                    // error is silently dropped.
-                    if ( saveBlogError.Message.Substring(0,25) == "No destination specified." )
+                    // The failure is recognised by the start of the message. Any other save error
+                    // is passed on to the caller.
+                    if ( !saveBlogError.Message.StartsWith("No destination specified.") )
+                    {
+                        throw;
+                    }
+                    else
                     {
                         ConsoleOut.WriteLine("Enter the filename to save as ([string]/Cancel): ");
                         string fileName = ConsoleIn.ReadLine();
@@ -831,13 +838,11 @@ namespace Galvirel.Applications.BlogObjects
                             ConsoleOut.WriteLine(CurrentArticle.Body);
                             ConsoleOut.WriteLine("Enter the new article body, followed by a blank line with a '.':");
                             string bodyLine = "";
-                            // Lines are collected until one is exactly ".". There is no null
-                            // check: at end of input ReadLine keeps returning null, which never
-                            // equals ".", so the loop never ends.
-                            while (bodyLine != ".")
+                            // Lines are collected until one is exactly "." or input ends.
+                            while (bodyLine != null && bodyLine != ".")
                             {
                                 bodyLine = ConsoleIn.ReadLine();
-                                if (bodyLine != ".")
+                                if (bodyLine != null && bodyLine != ".")
                                 {
                                     sb.Append(bodyLine + "\r\n");
                                 }

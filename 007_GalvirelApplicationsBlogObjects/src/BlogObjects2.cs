@@ -323,8 +323,8 @@ namespace Galvirel.Applications.BlogObjects
 						{
 							// A FailMatch rule whose property is missing or of another type is
 							// skipped rather than failing the article.
-							if(p.GetValue(art, new object[0]).ToString() == req.Value && !this.bCaseSensitive ||  
-								(p.GetValue(art, new object[0]).ToString()).ToLower() == req.Value.ToLower() && this.bCaseSensitive)
+							if(p.GetValue(art, new object[0]).ToString() == req.Value && this.bCaseSensitive ||  
+								(p.GetValue(art, new object[0]).ToString()).ToLower() == req.Value.ToLower() && !this.bCaseSensitive)
 							{
 								bMatched = false;
 							}
@@ -345,8 +345,8 @@ namespace Galvirel.Applications.BlogObjects
 					{
 						if(p.PropertyType.FullName == req.Type || p.PropertyType.Name == req.Type || p.PropertyType == typeof(string) && req.Type == "")
 						{
-							if(p.GetValue(art, new object[0]).ToString().IndexOf(req.Value) == -1 && !this.bCaseSensitive ||  
-								(p.GetValue(art, new object[0]).ToString()).ToLower().IndexOf(req.Value.ToLower()) == -1 && this.bCaseSensitive)
+							if(p.GetValue(art, new object[0]).ToString().IndexOf(req.Value) == -1 && this.bCaseSensitive ||  
+								(p.GetValue(art, new object[0]).ToString()).ToLower().IndexOf(req.Value.ToLower()) == -1 && !this.bCaseSensitive)
 							{
 								bMatched = false;
 							}
@@ -375,8 +375,8 @@ namespace Galvirel.Applications.BlogObjects
 					{
 						if(p.PropertyType.FullName == req.Type || p.PropertyType.Name == req.Type || p.PropertyType == typeof(string) && req.Type == "")
 						{
-							if(p.GetValue(art, new object[0]).ToString().IndexOf(req.Value) != -1 && !this.bCaseSensitive ||  
-								(p.GetValue(art, new object[0]).ToString()).ToLower().IndexOf(req.Value.ToLower()) != -1 && this.bCaseSensitive)
+							if(p.GetValue(art, new object[0]).ToString().IndexOf(req.Value) != -1 && this.bCaseSensitive ||  
+								(p.GetValue(art, new object[0]).ToString()).ToLower().IndexOf(req.Value.ToLower()) != -1 && !this.bCaseSensitive)
 							{
 								bMatched = false;
 							}

@@ -72,13 +72,17 @@ namespace Galvirel.Applications.BlogObjects.Collections
 		public ArticleCategory Create(string catName, string catDomain)
         {
 			// A duplicate is rejected only when the first category with that name has the same
-			// domain. The domain passed in is never written to the new element.
+			// domain. The domain passed in is written to the new element as its domain attribute.
 			if(this[catName] != null && this[catName].Domain == catDomain)
             {
 				throw new Exception ("A category by that name exists.");
             }
 			XmlNode _newNode = this.ParentNode.OwnerDocument.CreateElement ("category");
 			_newNode.InnerText = catName;
+			if(catDomain != null)
+			{
+				((XmlElement)_newNode).SetAttribute ("domain", catDomain);
+			}
 			this.ParentNode.AppendChild (_newNode);
 			return new ArticleCategory (_newNode);
         }

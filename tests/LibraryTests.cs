@@ -3,6 +3,7 @@ using System.IO;
 using System.Xml;
 using Galvirel;
 using Galvirel.Applications.BlogObjects;
+using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Publishing;
 using Xunit;
 using static Tests.TestSupport;
@@ -95,6 +96,26 @@ namespace Tests
 			XmlUtil.RemoveXmlAttribute(feed, "mode");
 			Assert.Null(feed.Attributes["mode"]);
 			Assert.False(XmlUtil.NodesExist(null, "title"));
+		}
+
+		[Fact]
+		public void RecentCountKeepsTheNewestArticlesThatTheFilterPasses()
+		{
+			Blog blog = new Blog();
+			ArticleSelection selection = new ArticleSelection();
+			for (int i = 0; i < 3; i++)
+			{
+				Article article = blog.CreateArticle("a" + i);
+				article.Title = i == 1 ? "Draft" : "Post";
+				article.CreateDateString = MiscUtil.DateToRFC822String(new DateTime(2020, 1, 1 + i), true);
+				selection.Add(article);
+			}
+			selection.SelPublishMode = Drop.PublishMode.All;
+			selection.SelType = ArticleSelection.SelectionType.RecentCount;
+			selection.SelValue = 2;
+			selection.Filter.FailContains.Add(new DescribedString("Title", "DRAFT"));
+			selection.Select();
+			Assert.Equal(new[] {"a2", "a0"}, Array.ConvertAll(selection.ToArray(), a => a.Id));
 		}
 	}
 }

@@ -467,22 +467,22 @@ namespace Galvirel.Applications.BlogObjects.Collections
 									switch(SelMode)
 									{
 										case SelectionMode.Created:
-											if(tArt.CreateDate<sArt.CreateDate)
+											if(tArt.CreateDate>sArt.CreateDate)
 											{
 												selArticles.Insert(selInd,tArt); inserted=true;
 											}break;
 										case SelectionMode.CreatedModified:
-											if(tArt.CreateDate<sArt.CreateDate || tArt.ModifyDate<sArt.ModifyDate)
+											if(tArt.CreateDate>sArt.CreateDate || tArt.ModifyDate>sArt.ModifyDate)
 											{
 												selArticles.Insert(selInd,tArt); inserted=true;
 											}break;
 										case SelectionMode.Published:
-											if(tArt.PublishDate<sArt.PublishDate)
+											if(tArt.PublishDate>sArt.PublishDate)
 											{
 												selArticles.Insert(selInd,tArt); inserted=true;
 											}break;
 										case SelectionMode.PublishedModified:
-											if(tArt.PublishDate<sArt.PublishDate || tArt.ModifyDate<sArt.ModifyDate)
+											if(tArt.PublishDate>sArt.PublishDate || tArt.ModifyDate>sArt.ModifyDate)
 											{
 												selArticles.Insert(selInd,tArt); inserted=true;
 											}break;

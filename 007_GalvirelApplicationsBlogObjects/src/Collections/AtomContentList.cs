@@ -21,10 +21,9 @@ namespace Galvirel.Applications.BlogObjects.Collections
 
 		public event EventHandler ContentAdded;
 		/// <summary>
-		/// Counts every child node, not just content elements, so it can differ from what GetItem
-		/// indexes when other children or whitespace nodes are present.
+		/// Counts only the content child elements, matching what GetItem indexes.
 		/// </summary>
-		public int Count{get{return OwnerNode.ChildNodes.Count;}}
+		public int Count{get{return OwnerNode.SelectNodes("content").Count;}}
 		
 		public AtomContentAbstract this[int index]
 		{
@@ -52,7 +51,7 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			}
 			tNode = this.OwnerNode.AppendChild(tNode);
 
-			XmlNodeList selectedNodes = this.OwnerNode.ChildNodes;
+			XmlNodeList selectedNodes = this.OwnerNode.SelectNodes("content");
 			
 			if(ContentAdded!=null)
 			{
@@ -98,7 +97,7 @@ namespace Galvirel.Applications.BlogObjects.Collections
 				// removed before the new one is marked.
 				foreach(XmlNode node in OwnerNode.ChildNodes)
 				{
-					if(node.Attributes.GetNamedItem("default")!=null)
+					if(node.Attributes!=null && node.Attributes.GetNamedItem("default")!=null)
 					{
 						node.Attributes.RemoveNamedItem("default");
 					}
@@ -110,14 +109,13 @@ namespace Galvirel.Applications.BlogObjects.Collections
 		}
 		public void RemoveAt(int index)
 		{
-			XmlNodeList selectedNodes = OwnerNode.ChildNodes;
+			XmlNodeList selectedNodes = OwnerNode.SelectNodes("content");
 			OwnerNode.RemoveChild(selectedNodes[index]);
 		}
 		protected virtual AtomContentAbstract GetItem(int index)
 		{
-			// Indexes only the content child elements, while RemoveAt, Insert and IndexOf index
-			// all child nodes; the two indexings line up only when every child is a content
-			// element.
+			// Indexes only the content child elements, while Insert indexes all child nodes; the
+			// two indexings line up only when every child is a content element.
 			XmlNodeList selectedNodes = OwnerNode.SelectNodes("content");
 			return(new AtomContent(selectedNodes[index]));
 		}
@@ -169,9 +167,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 
 		public void Clear()
 		{
-			XmlNodeList nodes=OwnerNode.ChildNodes;
-			// Removes from the end backwards because ChildNodes is live and shrinks with each
-			// removal.
+			XmlNodeList nodes=OwnerNode.SelectNodes("content");
+			// Removes only the content elements, from the end backwards.
 			for(int i=nodes.Count-1;i>=0;i--)
 			{
 				OwnerNode.RemoveChild(nodes[i]);
@@ -180,7 +177,7 @@ namespace Galvirel.Applications.BlogObjects.Collections
 
 		public int IndexOf(object value)
 		{
-			XmlNodeList selectedNodes = OwnerNode.ChildNodes;
+			XmlNodeList selectedNodes = OwnerNode.SelectNodes("content");
 			for(int i=0;i<selectedNodes.Count;i++)
 			{
 				if(((AtomContentAbstract) value).ContentNode==selectedNodes[i])

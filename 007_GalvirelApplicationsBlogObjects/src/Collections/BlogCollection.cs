@@ -42,7 +42,10 @@ public class BlogCollection : System.Collections.CollectionBase
 			} 
 			set 
 			{ 
+				bool wasPrimary = this.primary == (Blog)this.List[index];
 				this.List[index] = value;
+				if( wasPrimary )
+					this.SetPrimary(value);
 				this.RaiseChanged();
 			} 
 		} 
@@ -122,8 +125,11 @@ public class BlogCollection : System.Collections.CollectionBase
 				{
 					if( ((Blog)this.List[i]).Id == id )
 					{
+						bool wasPrimary = this.primary == (Blog)this.List[i];
 						this.List.RemoveAt(i);
 						this.List.Add(value);
+						if( wasPrimary )
+							this.SetPrimary(value);
 						
 						this.RaiseChanged();
 						return;

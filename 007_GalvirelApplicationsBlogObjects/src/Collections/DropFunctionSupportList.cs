@@ -64,7 +64,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 				for(int i = 0; i < nList.Count; i++)
 				{
 					XmlNode pNode = nList[i];
-					return MiscUtil.CBln(pNode.Attributes["supported"].Value); 
+					if( i == index )
+						return MiscUtil.CBln(pNode.Attributes["supported"].Value); 
 				}
 				return false;
 			} 
@@ -76,7 +77,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 				for(int i = 0; i < nList.Count; i++)
 				{
 					XmlNode pNode = nList[i];
-					pNode.Attributes["supported"].Value = value.ToString();
+					if( i == index )
+						pNode.Attributes["supported"].Value = value.ToString();
 				}
 			} 
 		} 

@@ -125,9 +125,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			{
 				for(int i = 0; i < this.Count; i ++)
 				{
-					// Compares references; each indexer read builds a new wrapper, so this never
-					// matches and no script is removed.
-					if(this[i] == scr)
+					// Compares the script elements, since every read builds a fresh wrapper.
+					if(scr is DropScript && ((DropScript)scr).ScriptNode == this[i].ScriptNode)
 					{
 						this.RemoveAt(i);
 						break;
@@ -174,9 +173,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			}
 			set
 			{
-				// Accepts only the exact Script type; a DropScript or any other subclass is
-				// rejected.
-				if(value.GetType() != typeof(Script))
+				// Accepts any Script, including a DropScript or another subclass.
+				if(!(value is Script))
 				{
 					throw(new ArgumentException("Argument must be a Script type."));
 				}

@@ -11,7 +11,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing
 	/// </summary>
 	public class DropScript : Script
 	{
-		private XmlNode ScriptNode;
+		internal XmlNode ScriptNode;
 		public DropScript(XmlNode scriptNode)
 		{
 			ScriptNode = scriptNode;

@@ -121,9 +121,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			{
 				for(int i = 0; i < this.Count; i ++)
 				{
-					// Compares references to freshly built wrappers, so this never matches and no
-					// template is removed.
-					if(this[i] == tmpl)
+					// Compares the template elements, since every read builds a fresh wrapper.
+					if(tmpl is DropTemplate && ((DropTemplate)tmpl).Node == this[i].Node)
 					{
 						this.RemoveAt(i);
 						break;

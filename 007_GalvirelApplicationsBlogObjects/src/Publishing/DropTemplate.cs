@@ -11,7 +11,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing
 	/// </summary>
 	public class DropTemplate : Template
 	{
-		private XmlNode Node;
+		internal XmlNode Node;
 
 		/// <summary>
 		/// The node must be named "template"; any other node throws, so callers cannot wrap

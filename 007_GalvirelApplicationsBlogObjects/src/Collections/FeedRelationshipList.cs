@@ -52,9 +52,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 				System.Text.StringBuilder sb = new System.Text.StringBuilder(this.ToString());
 				sb.Replace(".", "__");
 
-				// An empty or missing attribute yields one empty token, which Enum.Parse rejects,
-				// so an empty list throws here rather than returning no items.
-				string[] rels = sb.ToString().Split(new char[]{' '});
+				// An empty or missing attribute gives no tokens, so an empty list has no items.
+				string[] rels = sb.ToString().Split(new char[]{' '}, StringSplitOptions.RemoveEmptyEntries);
 
 				System.Collections.ArrayList relList = new System.Collections.ArrayList();
 				foreach (string s in rels) 

@@ -58,8 +58,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 		}
 
 		/// <summary>
-		/// Rejects a duplicate only when both name and domain match; the domain is checked but
-		/// never written to the new node.
+		/// Rejects a duplicate only when both name and domain match; the domain is checked and
+		/// written to the new node.
 		/// </summary>
 		public rss.RssCategory Create(string catName, string catDomain)
 		{
@@ -68,6 +68,7 @@ namespace Galvirel.Applications.BlogObjects.Collections
 
 			XmlNode node = this.ParentNode.OwnerDocument.CreateElement("category");
 			node.InnerText = catName;
+			if (catDomain != null) ((XmlElement)node).SetAttribute("domain", catDomain);
             this.ParentNode.AppendChild(node);
 
 			return new rss.RssCategory(node);

@@ -151,8 +151,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.ConnectionClients
     }
 
     /// <summary>
-    /// Clamped at zero so an extra Disconnect, such as one from the finalizer, cannot drive the
-    /// count negative.
+    /// Clamped at zero so an extra Disconnect cannot drive the count negative.
     /// </summary>
     static protected void DecreaseConnectionCount()
     {
@@ -501,10 +500,13 @@ namespace Galvirel.Applications.BlogObjects.Publishing.ConnectionClients
     /// </summary>
     ~NntpClient()
     {
-      // Sends QUIT from the finalizer thread if Disconnect was never called.
+      // If Disconnect was never called, only the shared count is adjusted; no network I/O or
+      // events run on the finalizer thread.
       if (m_bConnected)
       {
-        Disconnect();
+        m_bConnected = false;
+        if (m_iConnectionCount > 0)
+          m_iConnectionCount--;
       }
     }
 

@@ -540,14 +540,16 @@ namespace Galvirel.Applications.BlogObjects.Publishing
 				for (int i = this.TopUncheckedItemIndex; i < this.QueueItems.Items.Count; i++) {
 					this.QueueItems.SetItemChecked(i, true);
 				}
-				System.Threading.Thread.Sleep(5);
-				// Waits at most 60 × 0.5 s = 30 s for running items to finish, blocking the UI
-				// thread, and then returns true even if some are still unfinished.
+				Application.DoEvents();
+				// Waits at most 60 × 0.5 s = 30 s for running items to finish, pumping messages so
+				// job threads can report progress, and then returns true even if some are still
+				// unfinished.
 				for (int i = 0; i < 60; i++) {
 					if (this.UnfinishedCount == 0) {
 						break;
 					}
 					System.Threading.Thread.Sleep(500);
+					Application.DoEvents();
 				}
 				return true;
 			} catch {

@@ -102,7 +102,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing
 		/// </summary>
 		public bool HasFinished{
 			get{
-				return (this.HasStarted && this.ThreadState==ThreadState.Stopped);
+				return (this.HasStarted && (this.ThreadState & ThreadState.Stopped)==ThreadState.Stopped);
 			}
 		}
 		#endregion

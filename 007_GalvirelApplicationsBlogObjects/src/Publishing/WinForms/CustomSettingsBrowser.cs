@@ -175,7 +175,10 @@ namespace Galvirel.Applications.BlogObjects.Publishing.WinForms
 
       // A show script set before the page rendered is deferred to here.
       if (RunOnRender == true)
+      {
+        RunOnRender = false;
         ExecScript(ShowScript);
+      }
     }
 
     public void ExecScript(Script script)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 using Galvirel.Applications.BlogObjects;
@@ -58,6 +59,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					// node is then looked up again because the one just created is not the one now
 					// inside the document.
 					rssDocument.XmlDocument.LoadXml(rss.OuterXml);
+					rss = rssDocument.XmlDocument.SelectSingleNode("rss");
 				}
 				rss.AppendChild(ch);
 				this.InnerChannelNode = ch;
@@ -292,8 +294,8 @@ namespace Galvirel.Applications.BlogObjects.Rss
 			}
 			set{
 				// The system offset is turned into RFC 822 form; for example "05:30:00" becomes
-				// "+0530", and "-08:00:00" becomes "-0800". The date part uses DateTime.ToString
-				// and so follows the current culture.
+				// "+0530", and "-08:00:00" becomes "-0800". The date part is written in RFC 822
+				// form with the invariant culture.
 				string offset = MiscUtil.SysDTOffset.ToString();
 				offset = offset.Replace(":", "").Replace(" ","");
 				if(offset.Substring(0, 1)!="-"){
@@ -305,7 +307,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 				}else{
 					offset=offset.Substring(0, 5);
 				}
-				this.LastBuildDateString = value.ToString() + " " + offset;
+				this.LastBuildDateString = value.ToString("ddd, dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) + " " + offset;
 			}
 		}
 		/// <summary>Gets/sets the channel's last build date and time as an RFC 822-compliant string.</summary>

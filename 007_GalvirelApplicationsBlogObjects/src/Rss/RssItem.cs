@@ -206,7 +206,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 			get 
 			{ 
 				// The parsed date is cached after the first read. Later changes to
-				// PublishDateString are not seen by this getter, and the setter does not clear the
+				// PublishDateString are not seen by this getter; setting PublishDate clears the
 				// cache.
 				if (bPubDate) 
 				{
@@ -227,6 +227,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 			set 
 			{
 				PublishDateString = MiscUtil.DateToRFC822String(value, true);
+				bPubDate = false;
 			}
 		}
 		public string PublishDateString
@@ -325,9 +326,8 @@ namespace Galvirel.Applications.BlogObjects.Rss
 				{
 					try
 					{
-						// The dc:creator fallback is read from the channel element, not from the
-						// item, so every item without an author gets the same value.
-						XmlNode dcNode = OwnerChannel.ChannelNode.SelectSingleNode("dc:creator", OwnerChannel.OwnerDocument.XmlNamespace);
+						// The dc:creator fallback is read from the item element.
+						XmlNode dcNode = this.ItemNode.SelectSingleNode("dc:creator", OwnerChannel.OwnerDocument.XmlNamespace);
 						if (dcNode != null)
 						{
 							return dcNode.InnerText;

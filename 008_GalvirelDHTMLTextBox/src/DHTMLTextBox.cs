@@ -414,7 +414,10 @@ namespace Galvirel.DHTMLTextBox
 		{
 			// Wait until the browser is ready.
 			while(wb.Busy)
+			{
 				System.Threading.Thread.Sleep(0);
+				System.Windows.Forms.Application.DoEvents();
+			}
 
 			// Grab a reference to the HTML document.
 			mshtml.HTMLDocument document = (mshtml.HTMLDocument)wb.Document;
@@ -683,7 +686,7 @@ namespace Galvirel.DHTMLTextBox
 						}
 						propertyName = newName.ToString();
 						// Add it to the cssText variable.
-						cssText = cssText + propertyName + "=" + propertyValue + "; ";
+						cssText = cssText + propertyName + ":" + propertyValue + "; ";
 					}
 				}
 			}
@@ -849,15 +852,15 @@ namespace Galvirel.DHTMLTextBox
 						document.body.innerHTML = WaitingContent;
 					else if(WaitingContentIsHtml == false && document.body.innerText != WaitingContent)
 						document.body.innerText = WaitingContent;
-					// Setting the content programmatically would otherwise be an undoable step
-					// that returns the body to empty.
-					ClearUndoHistory();
 					WaitingContent = "";
-					this.bInitialized = true;
-					if (this.Enabled != this.bEnabled)
-					{
-						this.Enabled = this.bEnabled;
-					}
+				}
+				// Setting the content programmatically would otherwise be an undoable step
+				// that returns the body to empty.
+				ClearUndoHistory();
+				this.bInitialized = true;
+				if (this.Enabled != this.bEnabled)
+				{
+					this.Enabled = this.bEnabled;
 				}
 				if(bResetStyle == true)
 				{

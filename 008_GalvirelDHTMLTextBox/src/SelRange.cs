@@ -32,15 +32,14 @@ namespace Galvirel.DHTMLTextBox
 			}
 			catch
 			{
-				// When createRange throws, Voided is set and an EmptySelection stands in. For a
-				// "text" or "none" type that object does not implement IHTMLTxtRange, so the cast
-				// below throws InvalidCastException.
+				// When createRange throws, Voided is set and an EmptySelection stands in. Its
+				// range is null, so the casts below yield null ranges.
 				this.Voided = true;
-				Objrange = new SelRange.EmptySelection();
+				Objrange = new SelRange.EmptySelection().createRange();
 			}
-			// The "none" check is case-sensitive, unlike "text". A range that is null casts to
+			// Both checks are case-insensitive. A range that is null casts to
 			// null here, which sends later calls to the document-level fallbacks.
-			if(this.sType.ToLower() == "text" || this.sType == "none")
+			if(this.sType.ToLower() == "text" || this.sType.ToLower() == "none")
 			{
 				this.TxtRange = (IHTMLTxtRange)Objrange;
 			}
@@ -455,7 +454,7 @@ namespace Galvirel.DHTMLTextBox
 					}
 					else
 					{
-						result = ColorTranslator.FromHtml((string)this.TxtRange.queryCommandValue("ForeColor"));
+						result = ColorFromCommandValue(this.TxtRange.queryCommandValue("ForeColor"));
 					}
 					return result;
 				}
@@ -515,7 +514,7 @@ namespace Galvirel.DHTMLTextBox
 					}
 					else
 					{
-						result = ColorTranslator.FromHtml((string)this.TxtRange.queryCommandValue("BackColor"));
+						result = ColorFromCommandValue(this.TxtRange.queryCommandValue("BackColor"));
 					}
 					return result;
 				}
@@ -566,8 +565,11 @@ namespace Galvirel.DHTMLTextBox
 						obj = this.Document.queryCommandValue("FontSize");
 					}
 					// The value may come back as a string or as an int. Any other type, including
-					// a null value from a mixed-size selection, gives 0, and a null obj throws on
-					// GetType.
+					// a null value from a mixed-size selection, gives 0.
+					if(obj == null)
+					{
+						return 0;
+					}
 					if(obj.GetType()==typeof(string))
 					{
 						return int.Parse((string)obj);
@@ -624,6 +626,14 @@ namespace Galvirel.DHTMLTextBox
 					}
 				}
 			}
+		}
+		private static Color ColorFromCommandValue(object value)
+		{
+			if(value is int)
+			{
+				return ColorTranslator.FromWin32((int)value);
+			}
+			return ColorTranslator.FromHtml((string)value);
 		}
 		#endregion
 
@@ -701,7 +711,7 @@ namespace Galvirel.DHTMLTextBox
 		}
 
 		/// <summary>
-		/// When there is no text range, src is not passed, and the document command gets null.
+		/// When there is no text range, src is passed to the document command.
 		/// </summary>
 		public void InsertImage(string src)
 		{
@@ -709,7 +719,7 @@ namespace Galvirel.DHTMLTextBox
 			{
 				if(this.TxtRange == null)
 				{
-					this.Document.execCommand("InsertImage",false,null);
+					this.Document.execCommand("InsertImage",false,src);
 				}
 				else
 				{
@@ -911,7 +921,7 @@ namespace Galvirel.DHTMLTextBox
 		}
 
 		/// <summary>
-		/// link is only used when a range exists. The document fallback passes null for it.
+		/// link is passed to the range command, or to the document fallback when no range exists.
 		/// </summary>
 		public void CreateLink(string link)
 		{
@@ -919,7 +929,7 @@ namespace Galvirel.DHTMLTextBox
 			{
 				if(this.TxtRange == null)
 				{
-					this.Document.execCommand("CreateLink",false,null);
+					this.Document.execCommand("CreateLink",false,link);
 				}
 				else
 				{

@@ -844,8 +844,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.WinForms
             }
             pOwnerDrop.ConvertLineBreaks = chkConvertLineBreaks.Checked;
             pOwnerDrop.UseArticleTemplate = chkPreformat.Checked;
-            pOwnerDrop.UseArticleTemplateIfTitle = chkFormatConditionTitle.Checked;
-            pSettingsList["UseArticleTemplateIfNeverPublished"] = chkFormatConditionPublished.Checked.ToString();
+            pOwnerDrop.UseArticleTemplateIfTitle = rdoFormatCondition.Checked && chkFormatConditionTitle.Checked;
+            pSettingsList["UseArticleTemplateIfNeverPublished"] = (rdoFormatCondition.Checked && chkFormatConditionPublished.Checked).ToString();
             pOwnerDrop.MetaWeblog = chkMetaWeblog.Checked;
             pOwnerDrop.BloggerPro = chkBloggerPro.Checked;
             pOwnerDrop.SynchronizeOnLoad = chkSynchronize.Checked;

@@ -1771,6 +1771,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		{
 			RaiseImportStarted();
 			Blog sourceBlog = GetRemoteBlog();
+			if (sourceBlog == null)
+			{
+				RaiseImportStopped();
+				return;
+			}
 			ArrayList arlAs = new ArrayList();
 			for (int i = 0; i < sourceBlog.Articles.Count && i < numPosts; i++)
 				arlAs.Add(sourceBlog.Articles[i]);
@@ -1782,6 +1787,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		{
 			RaiseImportStarted();
 			Blog sourceBlog = GetRemoteBlog();
+			if (sourceBlog == null)
+			{
+				RaiseImportStopped();
+				return;
+			}
 			ArrayList arlAs = new ArrayList();
 			for (int i = 0; i < sourceBlog.Articles.Count; i++)
 			{
@@ -1796,6 +1806,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		{
 			RaiseImportStarted();
 			Blog sourceBlog = GetRemoteBlog();
+			if (sourceBlog == null)
+			{
+				RaiseImportStopped();
+				return;
+			}
 			OwnerBlog.ImportArticles(false, Blog.ImportDuplicateIdOption.Replace, sourceBlog);
 			RaiseImportStopped();
 		}
@@ -2105,7 +2120,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 				}
 			}
 			string RetS = fn;
-			RetS = ArchivesLocalDir + "\\" + ArchiveGroupFilePrefix + fn + ArchiveGroupFileSuffix;
+			string fnExt = MiscUtil.GetFileExtension(fn, false);
+			RetS = ArchivesLocalDir + "\\" + ArchiveGroupFilePrefix + fn.Substring(0, fn.Length - fnExt.Length) + ArchiveGroupFileSuffix + fnExt;
 			return RetS;
 		}
 		private string GetLocalSubArchivePath()
@@ -2120,7 +2136,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		{
 			string shortFilename = MiscUtil.GetFileName(this.ArchiveFileName);
 			if (this.ArchiveFileName == "")
-				shortFilename = "archive" + MiscUtil.GetFileExtension(shortFilename, false);
+				shortFilename = "archive" + MiscUtil.GetFileExtension(this.BlogPageOutputFile, false);
 			string RetS = GetLocalArchivePath(shortFilename);
 			if (tmpl != null)
 			{
@@ -2245,9 +2261,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		{
 			string url = GetFtpArchivePath(archiveFilename);
 			string relUrl = url;
-			if (relUrl.IndexOf(this.FtpBlogPageDir) == 0)
+			string bpDir = this.FtpBlogPageDir;
+			if (!bpDir.EndsWith("/")) bpDir += "/";
+			if (relUrl.IndexOf(bpDir) == 0)
 			{
-				relUrl = relUrl.Substring(this.FtpBlogPageDir.Length - 1);
+				relUrl = relUrl.Substring(bpDir.Length - 1);
 			}
 			string bloURI = BlogPathUrl;
 			if (bloURI.Substring(bloURI.Length - 1) == "/" && relUrl.Substring(0, 1) == "/")

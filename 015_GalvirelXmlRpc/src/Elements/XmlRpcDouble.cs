@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace Galvirel.XmlRpc.Elements
@@ -33,9 +34,9 @@ namespace Galvirel.XmlRpc.Elements
 		/// <param name="xmlNode">XML Node to initialize element from.</param>
 		public XmlRpcDouble(XmlNode xmlNode)
 		{
-			// Parsed with the current culture, so the decimal separator depends on the machine's
-			// locale.
-			doubleValue=Double.Parse(xmlNode.InnerText);
+			// Parsed with the invariant culture, so the decimal separator does not depend on the
+			// machine's locale.
+			doubleValue=Double.Parse(xmlNode.InnerText, CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
@@ -60,9 +61,9 @@ namespace Galvirel.XmlRpc.Elements
 		/// </summary>
 		public string ToXml()
 		{
-			// Written with the current culture, so a culture that uses a comma separator produces
-			// text other parsers reject.
-			string xml="<double>" + doubleValue.ToString() + "</double>";
+			// Written with the invariant culture, so the decimal separator is always a dot
+			// regardless of the machine's locale.
+			string xml="<double>" + doubleValue.ToString(CultureInfo.InvariantCulture) + "</double>";
 			return xml;
 		}
 	}

@@ -129,6 +129,21 @@ namespace Galvirel.XmlRpc.Tests
 			Assert.Equal("Hi", ((XmlRpcString)back["title"]).Value);
 			Assert.Equal(2, ((XmlRpcInteger)back["count"]).Value);
 			Assert.Equal(new object[] { 1, "two" }, (object[])reply[7]);
+
+			// A comma-decimal culture and a key with markup characters go out as XML-RPC has them.
+			System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Hashtable keys = new Hashtable();
+				keys.Add("R&D", 2.5);
+				XmlRpcStruct echoed = (XmlRpcStruct)((object[])client.Call(peers.PeerUri, "echo", keys))[0];
+				Assert.Equal(2.5, ((XmlRpcDouble)echoed["R&D"]).Value);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -36,15 +36,14 @@ namespace Galvirel.XmlRpc.Elements
 		}
 		
 		/// <summary>
-		/// Steps the enumerator count times and stops at the first null value, so entries after a
-		/// null value are dropped.
+		/// Steps the enumerator count times and skips entries whose value is null.
 		/// </summary>
 		void AddEnumeratorObjects(IDictionaryEnumerator en, int count)
 		{
 			for(int i=0; i<count; i++)
 			{
 				en.MoveNext();
-				if(en.Value==null) break;
+				if(en.Value==null) continue;
 				
 				object en_value=en.Value;
 
@@ -162,8 +161,8 @@ namespace Galvirel.XmlRpc.Elements
 					{
 						en.MoveNext();
 					}
-					// Key text is not escaped here, unlike the struct member path.
-					xml=xml + "<member><name>" + en.Key + "</name><value>" + item.ToXml() + "</value></member>"; 
+					// Key text is escaped here, as in the struct member path.
+					xml=xml + "<member><name>" + XmlRpcTools.SharedXmlDocument.CreateTextNode(en.Key.ToString()).OuterXml + "</name><value>" + item.ToXml() + "</value></member>"; 
 				}
 			}
 			xml=xml + "</struct>";

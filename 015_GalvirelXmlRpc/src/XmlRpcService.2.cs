@@ -68,7 +68,7 @@ namespace Galvirel.XmlRpc
 			catch (Exception ex)
 			{
 				context.Response.ContentType = "text/html";
-				context.Response.Write("<h1>Error</h1><p>" + ex.Message + "</p>");
+				context.Response.Write("<h1>Error</h1><p>" + HttpUtility.HtmlEncode(ex.Message) + "</p>");
 			}
 			context.Response.End();
 		}

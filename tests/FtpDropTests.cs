@@ -11,7 +11,7 @@ using static Tests.TestSupport;
 namespace Tests
 {
 	/// <summary>
-	/// The FTP drop (013) typed into the console against a real FTP server: Debian's pyftpdlib on
+	/// The FTP drop typed into the console against a real FTP server: Debian's pyftpdlib on
 	/// a free 127.0.0.1 port, started and stopped by each test.
 	/// </summary>
 	public class FtpDropTests : IDisposable

@@ -1790,15 +1790,14 @@ namespace Galvirel.Applications.BlogObjects
 
     public void ChangeOwnerBlog(Blog newOwnerBlog)
     {
-      // The names are swapped: fromBlog is the new owner and toBlog the current one.
-      Blog fromBlog = newOwnerBlog;
-      Blog toBlog = this.OwnerBlog;
-      if ((object)toBlog == (object)fromBlog)
+      Blog toBlog = newOwnerBlog;
+      Blog fromBlog = this.OwnerBlog;
+      if (fromBlog == toBlog)
         return;
       else
       {
         // Two Blog objects over the same blog node count as the same owner, so nothing moves.
-        if (toBlog.BlogNode == fromBlog.BlogNode)
+        if (fromBlog.BlogNode == toBlog.BlogNode)
           return;
       }
 
@@ -1811,15 +1810,15 @@ namespace Galvirel.Applications.BlogObjects
       }
 
       // remove old ref first.
-      toBlog.RemoveArticle(this);
+      fromBlog.RemoveArticle(this);
 
-      InnerArticleNode = fromBlog.ImportArticle(this.ArticleNode);
+      InnerArticleNode = toBlog.ImportArticle(this.ArticleNode);
       InnerSettingsCollection = null;
       cats = null;
       _dropRefs = null;
       
       // Set owner blog
-      oBlog = fromBlog;
+      oBlog = toBlog;
       this.Settings.SettingChanged += new StringModifiedEventHandler(this.Settings_OnChanged);
       this.DropReferences.ReferenceRemoved += new ArticleDropReferenceList.ArticleDropReferenceRemovedEventHandler(DropReferences_ReferenceRemoved);
     }

@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
-using XmlValidator = Galvirel.XmlUtil;
+using XmlUtil = Galvirel.XmlUtil;
 using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Rss;
 

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
-using XmlValidator = Galvirel.XmlUtil;
+using XmlUtil = Galvirel.XmlUtil;
 using Galvirel.Applications.BlogObjects.Collections;
 
 namespace Galvirel.Applications.BlogObjects.Rss

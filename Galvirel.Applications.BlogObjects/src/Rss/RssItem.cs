@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
-using XmlValidator = Galvirel.XmlUtil;
+using XmlUtil = Galvirel.XmlUtil;
 using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Rss;
 
@@ -129,7 +129,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 		{
 			get 
 			{ 
-				return XmlValidator.GetSubNode(ItemNode, "guid").InnerText; 
+				return XmlUtil.GetSubNode(ItemNode, "guid").InnerText; 
 			}
 			set 
 			{ 
@@ -146,7 +146,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					{
 						value = value.Replace(" ", "%20");
 					}
-					XmlValidator.GetSubNode(ItemNode, "guid").InnerText = value; 
+					XmlUtil.GetSubNode(ItemNode, "guid").InnerText = value; 
 				}
 			}
 		}
@@ -172,7 +172,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 		{
 			get 
 			{ 
-				string ret = XmlValidator.GetSubNode(ItemNode, "title").InnerText;
+				string ret = XmlUtil.GetSubNode(ItemNode, "title").InnerText;
 				
 				if (ret == "") 
 				{
@@ -197,7 +197,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					this.ItemNode.RemoveChild(this.ItemNode.SelectSingleNode("title"));
 				} else 
 				{
-					XmlValidator.GetSubNode(ItemNode, "title").InnerText = value; 
+					XmlUtil.GetSubNode(ItemNode, "title").InnerText = value; 
 				}
 			}
 		}
@@ -234,7 +234,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 		{
 			get 
 			{ 
-				string ret = XmlValidator.GetSubNode(ItemNode, "pubDate").InnerText;
+				string ret = XmlUtil.GetSubNode(ItemNode, "pubDate").InnerText;
 
 				// An empty pubDate falls back to dc:date, whose text is returned unparsed.
 				if (ret == "") 
@@ -266,7 +266,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					this.ItemNode.RemoveChild(this.ItemNode.SelectSingleNode("pubDate"));
 				} else 
 				{
-					XmlValidator.GetSubNode(ItemNode, "pubDate").InnerText = value; 
+					XmlUtil.GetSubNode(ItemNode, "pubDate").InnerText = value; 
 				}
 			}
 		}
@@ -274,7 +274,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 		{
 			get 
 			{ 
-				string ret = XmlValidator.GetSubNode(ItemNode, "description").InnerText;
+				string ret = XmlUtil.GetSubNode(ItemNode, "description").InnerText;
 				
 				if (ret == "") 
 				{
@@ -297,13 +297,13 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					this.ItemNode.RemoveChild(this.ItemNode.SelectSingleNode("description"));
 				} else 
 				{
-					XmlValidator.GetSubNode(ItemNode, "description").InnerText = value; 
+					XmlUtil.GetSubNode(ItemNode, "description").InnerText = value; 
 				}
 			}
 		}
 		public string Link
 		{
-			get { return XmlValidator.GetSubNode(ItemNode, "link").InnerText; }
+			get { return XmlUtil.GetSubNode(ItemNode, "link").InnerText; }
 			set 
 			{ 
 				if (value == "__BLOGOBJECTS_REMOVE_VALUE")
@@ -312,7 +312,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 				} else 
 				{
 					// Spaces in links are always stored as %20, whatever the permalink flag.
-					XmlValidator.GetSubNode(ItemNode, "link").InnerText = value.Replace(" ", "%20"); 
+					XmlUtil.GetSubNode(ItemNode, "link").InnerText = value.Replace(" ", "%20"); 
 				}
 			}
 		}
@@ -320,7 +320,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 		{
 			get 
 			{ 
-				string ret = XmlValidator.GetSubNode(ItemNode, "author").InnerText;
+				string ret = XmlUtil.GetSubNode(ItemNode, "author").InnerText;
 				
 				if (ret == "") 
 				{
@@ -357,7 +357,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					this.ItemNode.RemoveChild(this.ItemNode.SelectSingleNode("author"));
 				} else 
 				{
-					XmlValidator.GetSubNode(ItemNode, "author").InnerText = value; 
+					XmlUtil.GetSubNode(ItemNode, "author").InnerText = value; 
 				}
 			}
 		}
@@ -377,7 +377,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 
 		public string CommentsUrl
 		{
-			get { return XmlValidator.GetSubNode(ItemNode, "comments").InnerText; }
+			get { return XmlUtil.GetSubNode(ItemNode, "comments").InnerText; }
 			set 
 			{ 
 				if (value == "__BLOGOBJECTS_REMOVE_VALUE")
@@ -385,7 +385,7 @@ namespace Galvirel.Applications.BlogObjects.Rss
 					this.ItemNode.RemoveChild(this.ItemNode.SelectSingleNode("comments"));
 				} else 
 				{
-					XmlValidator.GetSubNode(ItemNode, "comments").InnerText = value; 
+					XmlUtil.GetSubNode(ItemNode, "comments").InnerText = value; 
 				}
 			}
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
-using XmlValidator = Galvirel.XmlUtil;
+using XmlUtil = Galvirel.XmlUtil;
 using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Rss;
 
@@ -59,14 +59,14 @@ namespace Galvirel.Applications.BlogObjects.Rss
 
 		public string Url
 		{
-			get { return XmlValidator.GetXmlAttribute(AttachmentNode, "url"); }
-			set { XmlValidator.SetXmlAttribute(AttachmentNode, "url", value); }
+			get { return XmlUtil.GetXmlAttribute(AttachmentNode, "url"); }
+			set { XmlUtil.SetXmlAttribute(AttachmentNode, "url", value); }
 		}
 		public long Length
 		{
 			get 
 			{ 
-				string lengthStr = XmlValidator.GetXmlAttribute(AttachmentNode, "length");
+				string lengthStr = XmlUtil.GetXmlAttribute(AttachmentNode, "length");
 				// A missing length attribute reads as 0. A non-numeric value makes long.Parse
 				// throw FormatException.
 				if (lengthStr == "")
@@ -75,12 +75,12 @@ namespace Galvirel.Applications.BlogObjects.Rss
 				}
 				return long.Parse(lengthStr); 
 			}
-			set { XmlValidator.SetXmlAttribute(AttachmentNode, "length", value.ToString()); }
+			set { XmlUtil.SetXmlAttribute(AttachmentNode, "length", value.ToString()); }
 		}
 		public string Type
 		{
-			get { return XmlValidator.GetXmlAttribute(AttachmentNode, "type"); }
-			set { XmlValidator.SetXmlAttribute(AttachmentNode, "type", value); }
+			get { return XmlUtil.GetXmlAttribute(AttachmentNode, "type"); }
+			set { XmlUtil.SetXmlAttribute(AttachmentNode, "type", value); }
 		}
 
 		/// <summary>

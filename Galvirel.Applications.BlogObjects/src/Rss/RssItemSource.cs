@@ -1,7 +1,7 @@
 using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
-using XmlValidator = Galvirel.XmlUtil;
+using XmlUtil = Galvirel.XmlUtil;
 using Galvirel.Applications.BlogObjects.Collections;
 using Galvirel.Applications.BlogObjects.Rss;
 
@@ -47,8 +47,8 @@ namespace Galvirel.Applications.BlogObjects.Rss
 		}
 		public string Url
 		{
-			get { return XmlValidator.GetXmlAttribute(this.SourceNode, "url"); }
-			set { XmlValidator.SetXmlAttribute(this.SourceNode, "url", value);}
+			get { return XmlUtil.GetXmlAttribute(this.SourceNode, "url"); }
+			set { XmlUtil.SetXmlAttribute(this.SourceNode, "url", value);}
 		}
 	}
 }

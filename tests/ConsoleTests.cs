@@ -80,6 +80,11 @@ namespace Tests
 			string o = Run("new blog b1", "save", file);
 			Assert.Contains("Enter the filename to save as", o);
 			Assert.True(File.Exists(file));
+
+			// A file that can't be written is reported, not shown as saved.
+			o = Run("new blog b1", "blog save " + Path.Combine(file, "no.blog"));
+			Assert.Contains("Error: ", o);
+			Assert.DoesNotContain("Blog saved to", o);
 		}
 
 		[Fact]

@@ -217,6 +217,63 @@ namespace Tests
 			Assert.Equal(DialogResult.Cancel, result);
 			Assert.Equal("template script", raised);
 			Assert.Equal("kept", drop.Settings[key]);
+
+			// Shown as a window, not a dialog: a cancel there does not cancel the next showing.
+			foreach (string button in new[] {"cmdCancel", "cmdOK"})
+				using (new Driver(f =>
+				{
+					if (!(f is DropConfigFormContainer))
+						return false;
+					Click(f, button);
+					return true;
+				}))
+					result = drop.ShowConfigUI(false, null);
+			Assert.Equal(DialogResult.OK, result);
+		}
+
+		[Fact]
+		public void FtpConfigStoresTheDateSelectionAndNoSubfoldersAndStaysOpenOnABadPort()
+		{
+			string file;
+			Drop drop = SavedBlog(out file).CreateDrop("Ftp");
+			bool stayedOpen = false;
+			int step = 0;
+			Globals.WindowsUI = true;
+			// OK is clicked outside the driver's timer, so the driver can close the error's
+			// message box as a user would.
+			using (new Driver(f =>
+			{
+				bool config = f is DropConfigFormContainer;
+				if (step == 0 && config)
+				{
+					((RadioButton)Find(f, "rdoArticleSubDirOptionB")).Checked = true;
+					((CheckBox)Find(f, "cbCreateArticleSubDir")).Checked = false;
+					((RadioButton)Find(f, "rdoShowArticlesA")).Checked = true;
+					Find(f, "cboShowArticlesAA").Text = "published";
+					Find(f, "txtShowArticlesAC").Text = "7";
+					Find(f, "cboShowArticlesAD").Text = "weeks";
+					Find(f, "txtFtpPort").Text = "x";
+					step = 1;
+					f.BeginInvoke((MethodInvoker)delegate { Click(f, "cmdOK"); step = 2; });
+				}
+				else if (step == 1 && !config)
+					f.Close();
+				else if (step == 2 && config)
+				{
+					stayedOpen = true;
+					Find(f, "txtFtpPort").Text = "21";
+					Click(f, "cmdOK");
+					return true;
+				}
+				return false;
+			}))
+				Assert.Equal(DialogResult.OK, drop.ShowConfigUI(true, null));
+
+			Assert.True(stayedOpen);
+			Assert.Equal(Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionType.RecentDate, drop.DefaultSelectionStyle.SelType);
+			Assert.Equal(7, drop.DefaultSelectionStyle.SelValue);
+			Assert.Equal(Galvirel.Applications.BlogObjects.Collections.ArticleSelection.SelectionValueTimeUnit.Weeks, drop.DefaultSelectionStyle.SelValueTimeUnit);
+			Assert.Equal("None", drop.GetType().GetProperty("ArticleSubdirNamingOption").GetValue(drop).ToString());
 		}
 
 		[Theory]
@@ -236,6 +293,8 @@ namespace Tests
 				if (browser == null || browser.Document == null)
 					return false;
 				shown = browser.Document.body.innerHTML;
+				// A synchronous navigation returns once the page is loaded.
+				browser.Navigate("about:" + shown, true);
 				Click(f, "cmdOK");
 				return true;
 			}))

@@ -162,6 +162,10 @@ namespace Tests
 			Assert.Contains("Body two", Remote("archives/n1-2.htm"));
 			Assert.Contains("Body three", Remote("archives/n3-3.htm"));
 			Assert.DoesNotContain("Body one", Remote("archives/n3-3.htm"));
+			// An archive in the blog page's own folder gets a name of its own.
+			Run(FtpBlog("b3", Lines(Post("a1", "One", "Body one"), new string[] {"drop config ftpArchivesDestDir /", "blog publish All"})));
+			Assert.Contains("Body one", Remote("default_archive.htm"));
+			Assert.Contains("default_archive.htm", Remote("default.htm"));
 		}
 
 		[Fact]

@@ -117,5 +117,94 @@ namespace Tests
 			selection.Select();
 			Assert.Equal(new[] {"a2", "a0"}, Array.ConvertAll(selection.ToArray(), a => a.Id));
 		}
+
+		[Fact]
+		public void ClonedFilterKeepsItsTextRulesAndFlags()
+		{
+			ArticleFilter filter = new ArticleFilter();
+			filter.FailContains.Add(new DescribedString("Title", "Draft"));
+			filter.CaseSensitive = true;
+			filter.Description = "No drafts";
+			Article draft = new Blog().CreateArticle("d");
+			draft.Title = "Draft";
+			ArticleFilter clone = filter.Clone();
+			Assert.False(filter.Match(draft));
+			Assert.False(clone.Match(draft));
+			Assert.True(clone.CaseSensitive);
+			Assert.Equal("No drafts", clone.Description);
+		}
+
+		[Fact]
+		public void MarkOldAsDeletedImportsTheOlderCopyBesideTheNewerOne()
+		{
+			Blog blog = new Blog();
+			Article mine = blog.CreateArticle("a1");
+			mine.Title = "Mine";
+			mine.CreateDate = new DateTime(2020, 1, 1);
+			mine.ModifyDate = new DateTime(2020, 3, 1);
+			Blog other = new Blog();
+			Article theirs = other.CreateArticle("a1");
+			theirs.Title = "Theirs";
+			theirs.CreateDate = new DateTime(2020, 1, 1);
+			theirs.ModifyDate = new DateTime(2020, 2, 1);
+			blog.ImportArticles(false, Blog.ImportDuplicateIdOption.MarkOldAsDeleted, other);
+			Assert.Equal("Theirs", blog.Articles["a1"].Title);
+			Assert.Equal("Mine", blog.Articles["a10"].Title);
+			Assert.True(blog.Articles["a10"].Deleted);
+		}
+
+		/// <summary>
+		/// Template rendering: a date header and footer test the same article's new date alike,
+		/// and an eval in an archive index page runs in the final pass.
+		/// </summary>
+		[Fact]
+		public void DateHeaderAndFooterAgreeAndArchiveIndexEvalsRun()
+		{
+			LoadPlugins();
+			Blog blog = new Blog();
+			Drop drop = blog.CreateDrop("AXScript", "d1");
+			ArticleSelection selection = new ArticleSelection();
+			foreach (int day in new[] {1, 1, 2})
+			{
+				Article article = blog.CreateArticle("a" + selection.Count);
+				article.CreateDate = new DateTime(2020, 1, day, 8 + selection.Count, 0, 0);
+				selection.Add(article);
+			}
+			Template template = new Template();
+			template.Language = "Blogger";
+			string page = template.ExecTemplate("<Blogger><BlogDateHeader>[H]</BlogDateHeader>{$Article.Id$}<BlogDateFooter>[F]</BlogDateFooter></Blogger>",
+				null, blog, drop, null, Template.TemplateContext.BlogPublish, selection, Drop.PublishMode.All);
+			Assert.Equal("[H]a0[F]a1[H]a2[F]", page);
+
+			Template index = new Template();
+			index.ArchiveIndexItems = new Galvirel.Collections.DescribedStringCollection();
+			index.ArchiveIndexItems.Add("http://x/cats.htm", "/archives/cats.htm", "cats");
+			Assert.Equal("cats 2", index.ExecTemplate("<ArchiveIndex>{$BlogArchiveName$}</ArchiveIndex> {$eval(1+1)$}",
+				null, blog, drop, null, Template.TemplateContext.ArchiveIndex, null, Drop.PublishMode.All));
+		}
+
+		/// <summary>
+		/// Atom and RSS documents: escaped content takes other values, cleaning leaves no removal
+		/// marker, and skip days read as RSS writes them.
+		/// </summary>
+		[Fact]
+		public void FeedPartsTakeAndCleanTheirValues()
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<content mode='escaped'>a &lt; b</content>");
+			Galvirel.Applications.BlogObjects.Atom03.Document.AtomContent content = new Galvirel.Applications.BlogObjects.Atom03.Document.AtomContent(doc.DocumentElement);
+			content.Value = 5;
+			Assert.Equal("5", content.Value);
+
+			string clean = new Galvirel.Applications.BlogObjects.Atom03.Document.AtomDocument("<feed version='0.3' xmlns='http://purl.org/atom/ns#'><title>T</title>"
+				+ "<entry><title>E</title><id>x</id></entry></feed>").CleanXmlDocument().OuterXml;
+			Assert.DoesNotContain("__BLOGOBJECTS_REMOVE_VALUE", clean);
+
+			Galvirel.Applications.BlogObjects.Rss.RssChannel channel = new Galvirel.Applications.BlogObjects.Rss.RssDocument(
+				"<rss version='2.0'><channel><title>T</title><skipDays><day>Monday</day></skipDays></channel></rss>").Channel;
+			channel.SkipDays.Add("Saturday");
+			Assert.Equal(1, channel.SkipDays[0]);
+			Assert.Equal(6, channel.SkipDays[1]);
+		}
 	}
 }

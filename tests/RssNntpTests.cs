@@ -97,6 +97,12 @@ namespace Tests
 			Assert.Equal("http://127.0.0.1/3", c.Url);
 			Assert.Equal("ann@example.org", c.Author);
 			Assert.Equal("http://127.0.0.1/a.mp3", c.Attachments[0].Url);
+
+			// The before-download script runs ahead of the download, also of one that fails.
+			drop.SaveScript(new Script("JavaScript", "Drop.Settings['before'] = 'ran'") {Id = "BeforeRssDownload"});
+			drop.Url = url + "missing.xml";
+			Assert.ThrowsAny<Exception>(() => drop.Synchronize());
+			Assert.Equal("ran", drop.Settings["before"]);
 		}
 
 		[Fact]
@@ -284,6 +290,20 @@ namespace Tests
 			Assert.Equal("Three", blog.Articles[Headers()[2].MessageId].Title);
 			drop.ImportAllPosts();
 			Assert.Equal(3, blog.Articles.Count);
+
+			// A post that arrives while a sync imports comes in with the next sync.
+			bool posted = false;
+			drop.ImportStopped += delegate
+			{
+				if (posted)
+					return;
+				posted = true;
+				Thread.Sleep(1100);
+				Post("Four", "Body four", null);
+			};
+			drop.Synchronize();
+			drop.Synchronize();
+			Assert.Equal(4, blog.Articles.Count);
 		}
 
 		[Fact]

@@ -22,6 +22,18 @@ namespace Galvirel.XmlRpc.Tests
 		public int Add(int a, int b) { return a + b; }
 
 		public string Echo(string s) { return s; }
+
+		public string Fail(string s) { throw new Exception(s); }
+	}
+
+	/// <summary>
+	/// An HTML page where an XML-RPC reply is expected, as an error page comes.
+	/// </summary>
+	public class HtmlPage : IHttpHandler
+	{
+		public bool IsReusable { get { return true; } }
+
+		public void ProcessRequest(HttpContext context) { context.Response.Write("<html><body>Error<br></body></html>"); }
 	}
 
 	/// <summary>
@@ -152,6 +164,9 @@ namespace Galvirel.XmlRpc.Tests
 			XmlRpcException ex = Assert.Throws<XmlRpcException>(() => client.Call(peers.PeerUri, "fail"));
 			Assert.Equal(7, ex.FaultCode);
 			Assert.Equal("bad thing", ex.Message);
+
+			using (XmlRpcTestHost page = new XmlRpcTestHost(new HtmlPage()))
+				Assert.Throws<System.Xml.XmlException>(() => client.Call(new Uri(page.Url), "echo"));
 		}
 
 		[Fact]
@@ -199,6 +214,11 @@ namespace Galvirel.XmlRpc.Tests
 
 			ex = Assert.Throws<XmlRpcException>(() => CallService("calc.add", 1));
 			Assert.StartsWith("Too few parameters.", ex.Message);
+
+			// A method's own error, markup characters and all, and a wrongly typed argument.
+			ex = Assert.Throws<XmlRpcException>(() => CallService("Fail", "a < b & c"));
+			Assert.EndsWith(": a < b & c", ex.Message);
+			Assert.Throws<XmlRpcException>(() => CallService("calc.add", "x", 2));
 		}
 
 		[Fact]

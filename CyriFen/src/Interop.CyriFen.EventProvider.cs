@@ -85,14 +85,16 @@ namespace CyriFen
 		}
 
 		/// <summary>
-		/// Removing a handler that was never added leaves the connection unchanged. The list must
-		/// exist, which means at least one add has run.
+		/// Removing a handler that was never added leaves the connection unchanged, also before
+		/// the first add.
 		/// </summary>
 		public void remove_ColumnOrderChanged(__PBGrid_ColumnOrderChangedEventHandler EventSink)
 		{
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -173,6 +175,8 @@ namespace CyriFen
 			{
 				// The count is read once. Only one element is removed before break, so the cached
 				// bound stays valid.
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -223,6 +227,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -273,6 +279,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -323,6 +331,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -373,6 +383,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -423,6 +435,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -473,6 +487,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -523,6 +539,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -573,6 +591,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -623,6 +643,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -673,6 +695,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -723,6 +747,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -773,6 +799,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -823,6 +851,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -873,6 +903,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -923,6 +955,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -973,6 +1007,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{
@@ -1023,6 +1059,8 @@ namespace CyriFen
 			Monitor.Enter(this);
 			try
 			{
+				if (m_aEventSinkHelpers == null)
+					return;
 				int num = m_aEventSinkHelpers.Count;
 				for (int i=0; i<num; i++)
 				{

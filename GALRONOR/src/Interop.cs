@@ -51,6 +51,8 @@ namespace GALRONOR {
             }
             remove {
                 lock (this) {
+                    if (m_aEventSinkHelpers == null)
+                        return;
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++) {
                         __RPCClient_SinkHelper sinkHelper = (__RPCClient_SinkHelper)m_aEventSinkHelpers[i];

@@ -801,6 +801,10 @@ namespace Galvirel.Applications.BlogObjects
 				errMsg += "\r\n\r\n" + e.StackTrace;
 				if(Globals.WindowsUI)
 					MessageBox.Show(errMsg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				this.RaiseSaveStopped();
+				if(!Globals.WindowsUI)
+					throw;
+				return false;
 			}
 
 			this.sSourceFile = fileDestination;
@@ -1796,7 +1800,7 @@ namespace Galvirel.Applications.BlogObjects
 									}
 									break;
 							}
-							if(dupeOption == ImportDuplicateIdOption.Replace || dupeOption == ImportDuplicateIdOption.SideBySide || (dupeOption == ImportDuplicateIdOption.MarkOldAsDeleted && this.Articles[id].ModifyDate > MiscUtil.ParseDateTime(modDate)))
+							if(dupeOption == ImportDuplicateIdOption.Replace || dupeOption == ImportDuplicateIdOption.SideBySide || (dupeOption == ImportDuplicateIdOption.MarkOldAsDeleted && this.Articles[id] == null))
 							{
 								XmlNode newArtNode = artNode;
 								if(artNode.OwnerDocument != BlogNode.OwnerDocument)

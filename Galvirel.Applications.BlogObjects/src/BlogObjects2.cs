@@ -536,9 +536,16 @@ namespace Galvirel.Applications.BlogObjects
 			ArticleFilter nFilter = new ArticleFilter();
 			
 			// ShowDeleted is copied before ShowUndeleted so that the pair ends up as in the
-			// source; text rules, case sensitivity, Enabled and Description are not copied.
+			// source.
 			nFilter.ShowDeleted = this.ShowDeleted;
 			nFilter.ShowUndeleted = this.ShowUndeleted;
+			nFilter.Enabled = this.Enabled;
+			nFilter.CaseSensitive = this.CaseSensitive;
+			nFilter.Description = this.Description;
+			foreach(DescribedString s in RequireContains) nFilter.RequireContains.Add(s.Name, s.Value, s.Type);
+			foreach(DescribedString s in FailContains) nFilter.FailContains.Add(s.Name, s.Value, s.Type);
+			foreach(DescribedString s in RequireMatch) nFilter.RequireMatch.Add(s.Name, s.Value, s.Type);
+			foreach(DescribedString s in FailMatch) nFilter.FailMatch.Add(s.Name, s.Value, s.Type);
 
 			foreach(ArticleFilter filter in SubFilters)
 			{

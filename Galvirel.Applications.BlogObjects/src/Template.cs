@@ -458,6 +458,14 @@ namespace Galvirel.Applications.BlogObjects
 					{
 						lastDate = drop.SessionVariables["LastTemplateArticleDate_" + this.Id] as object;
 					}
+					// Each test of the same article compares with the date before that article.
+					if(article.Id == drop.SessionVariables["LastTemplateArticleId_" + this.Id] as string)
+						lastDate = drop.SessionVariables["PrevTemplateArticleDate_" + this.Id];
+					else
+					{
+						drop.SessionVariables["LastTemplateArticleId_" + this.Id] = article.Id;
+						drop.SessionVariables["PrevTemplateArticleDate_" + this.Id] = lastDate ?? DateTime.MinValue;
+					}
 
 					if(lastDate != null)
 					{
@@ -754,7 +762,8 @@ namespace Galvirel.Applications.BlogObjects
 			{
 				if(drop != null)
 				{
-					if(context == TemplateContext.ArchiveIndex)
+					// The final pass over the whole page (index -1) has no archive item of its own.
+					if(context == TemplateContext.ArchiveIndex && (int)articleIndex > -1)
 					{
 						DescribedString val = ArchiveIndexItems[(int)articleIndex];
 						string ITEMARCHIVEFILENAME = MiscUtil.GetFileName(((DescribedString)val).Value);

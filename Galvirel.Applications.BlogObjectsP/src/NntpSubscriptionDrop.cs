@@ -405,6 +405,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		public override void Synchronize()
 		{
 			RaiseSynchronizeStarted();
+			DateTime syncStarted = DateTime.Now;
 			// With no record of a last sync, everything is imported; after that, only articles
 			// newer than the last sync.
 			if(this.Settings["lastSynchronized"] == "")
@@ -415,9 +416,9 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			{
 				ImportRecentPosts(this.LastSynchronized);
 			}
-			// The timestamp is taken after the import finishes, so articles dated during the
-			// import fall before the next cutoff.
-			this.LastSynchronized = DateTime.Now;
+			// The timestamp is taken before the import starts, so articles posted during the
+			// import come in with the next sync.
+			this.LastSynchronized = syncStarted;
 			RaiseSynchronizeStopped();
 		}
 

@@ -277,14 +277,14 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 		/// <returns></returns>
 		public RssDocument GetRemoteRssDocument(string url)
 		{
-			// download the rss document
-			string src = Util.StringFromURL(url);
-
 			// execute the before rss download script
 			Script s=this.Scripts["BeforeRssDownload"];
 			// A script runs only when both its language and its body are non-blank.
 			if( s.Language.Trim() != "" && s.Value.Trim() != "" )
 				s.Execute(Util.CommonScriptControl, OwnerBlog, this, null, null, null);
+
+			// download the rss document
+			string src = Util.StringFromURL(url);
 
 			// get an rss document
 			RssDocument retVal = new RssDocument(src);

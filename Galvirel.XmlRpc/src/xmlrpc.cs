@@ -161,6 +161,10 @@ namespace Galvirel.XmlRpc
                   throw xmlClientRedirEx;
                 }
               }
+              else
+              {
+                throw;
+              }
             }
 						
 						redoRequest = false;
@@ -543,7 +547,7 @@ namespace Galvirel.XmlRpc
 					"               </member>\r\n" +
 					"            <member>\r\n" +
 					"               <name>faultString</name>\r\n" +
-					"               <value><string>" + this.FaultString + "</string></value>\r\n" +
+					"               <value><string>" + System.Security.SecurityElement.Escape(this.FaultString) + "</string></value>\r\n" +
 					"               </member>\r\n" +
 					"            </struct>\r\n" +
 					"         </value>\r\n" +
@@ -721,7 +725,7 @@ namespace Galvirel.XmlRpc
 						throw CurrentException;
 					}
 
-					if(mEx.Message == "Exception has been thrown by the target of an invocation.")
+					if(mEx is TargetInvocationException)
 					{
 						string errMessage = "An unhandled exception occurred in method \"" + method.Name + "\" in class " + this.GetType().FullName;
 						if(mEx.InnerException.Message != "")
@@ -730,6 +734,7 @@ namespace Galvirel.XmlRpc
 						}
 						throw new Exception(errMessage);
 					}
+					throw;
 				}
 				
 				retVal = XmlRpcService.BuildResponse(response,this);

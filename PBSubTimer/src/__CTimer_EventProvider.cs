@@ -48,6 +48,8 @@ namespace PBSubTimer
         {
             lock (this)
             {
+                if (this.m_aEventSinkHelpers == null)
+                    return;
                 int i = this.m_aEventSinkHelpers.Count;
                 for (int j = 0; j < i; j++)
                 {

@@ -107,8 +107,8 @@ namespace Galvirel.Applications.BlogObjects.Collections
 		}
 
 		/// <summary>
-		/// Values are parsed as integers, so a day stored as a name such as "Monday" makes the
-		/// getter throw FormatException.
+		/// A day stored as a name such as "Monday", as RSS writes it, reads as its DayOfWeek
+		/// number; a stored number reads as itself.
 		/// </summary>
 		public int this[int index]
 		{
@@ -116,7 +116,7 @@ namespace Galvirel.Applications.BlogObjects.Collections
 			{
                 XmlNodeList nl = this.SkipDaysNode.SelectNodes("day");
 
-				return int.Parse(nl[index].InnerText);
+				return (int)Enum.Parse(typeof(DayOfWeek), nl[index].InnerText, true);
 			}
 			set
 			{

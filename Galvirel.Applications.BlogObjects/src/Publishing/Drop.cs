@@ -1195,6 +1195,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
                                 c.ConfigCancelled += new EventHandler(ConfigForm_ConfigCancelled);
 
                                 bConfigSaved = false;
+                                bConfigCancelled = false;
                                 ((Form)c).Show();
 
                                 while (!ConfigSaved && !ConfigCancelled) {
@@ -1254,6 +1255,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing {
                                 c.ConfigCancelled += new EventHandler(ConfigForm_ConfigCancelled);
 
                                 bConfigSaved = false;
+                                bConfigCancelled = false;
                                 cont.Show();
 
                                 while (!ConfigSaved && !ConfigCancelled) {

@@ -2185,9 +2185,9 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops
 			{
 				if (RetS.LastIndexOf("/") != RetS.Length - 1) RetS += "/";
 				RetS += MiscUtil.GetFileName(this.BlogPageOutputFile);
-				// The "_archive" suffix is added only when FtpBlogPageDir does not occur in the
-				// result. This keeps a separate archive name apart from the blog page.
-				if (RetS.IndexOf(FtpBlogPageDir) == -1)
+				// The "_archive" suffix is added when the archive goes into the blog page's own
+				// folder, so it does not overwrite the blog page.
+				if (MiscUtil.GetFileDir(RetS) == FtpBlogPageDir.TrimEnd('/'))
 					RetS = RetS.Substring(0, RetS.Length - MiscUtil.GetFileExtension(RetS, false).Length) + "_archive" + MiscUtil.GetFileExtension(RetS, false);
 			}
 			return RetS;

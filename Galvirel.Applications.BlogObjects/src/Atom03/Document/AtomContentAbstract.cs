@@ -223,10 +223,10 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 					}
 				}
 				// this fixes a bug with Atompub that returns XML content that is supposed to be escaped (mode="escaped"). It shows up with an actual block of text indented inside of the <content>-node. We need to make sure that we re-escape the markup there.
-				else if(_prevMode == ContentMode.Escaped && _contentNode.InnerText != "")
+				else if(_prevMode == ContentMode.Escaped && value == ContentMode.Xml && _contentNode.InnerText != "")
 				{
-					// This reparses the escaped text as markup. If that text is not well-formed
-					// XML, the assignment throws.
+					// Only a change to xml mode reparses the escaped text as markup. If that text
+					// is not well-formed XML, the assignment throws.
 					_contentNode.InnerXml = _contentNode.InnerText;
 				}
 

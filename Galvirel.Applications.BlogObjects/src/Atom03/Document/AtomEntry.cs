@@ -316,6 +316,9 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			}
 			set
 			{
+				// Cleaning passes the removal marker for a blank link: nothing is written.
+				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
+					return;
 				foreach(AtomLink a in this.Links)
 				{
 					foreach(FeedRelationship r in a.Relationships.Relationships)

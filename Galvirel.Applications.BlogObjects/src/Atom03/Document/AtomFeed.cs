@@ -170,6 +170,9 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			}
 			set
 			{
+				// Cleaning passes the removal marker for a blank link: nothing is written.
+				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
+					return;
 				foreach(AtomLink a in this.Links)
 				{
 					foreach(Galvirel.Applications.BlogObjects.Atom03.Document.FeedRelationship r in a.Relationships.Relationships)
@@ -224,7 +227,10 @@ namespace Galvirel.Applications.BlogObjects.Atom03.Document
 			}
 			set
 			{
-				this.FeedNode.SetXmlAttribute ("lang", value);
+				if(value == "__BLOGOBJECTS_REMOVE_VALUE")
+					this.FeedNode.RemoveXmlAttribute ("lang");
+				else
+					this.FeedNode.SetXmlAttribute ("lang", value);
 			}
 		}
 		/// <summary>

@@ -137,12 +137,9 @@ namespace Galvirel.Applications.BlogObjects.Publishing.WinForms
             System.Windows.Forms.Application.DoEvents();
           Thread.Sleep(0);
         }
-        // A visual bug currently exists where the Forms system will execute two simultaneous 
-        // copies of this form.  We need to check and see if this is the case so that synch navigations
-        // will function.  The DoEvents call above exposed this condition.  If we don't perform this
-        // check we will be able to navigate in the cloned form, but the parent will hang.
-        // A browser that no form hosts (the RSS and NNTP forms keep one) does not wait here.
-        while (((IE.Busy) || ( Globals.WindowsUI && (!IE.Busy) && (ParentForm != null) && (ParentForm.Visible)))== true)
+        // Then waits while the browser is busy. An idle browser ends the wait whether or not
+        // its form is shown; waiting on a shown form would last until the form hides.
+        while (IE.Busy)
         {
           if (Globals.WindowsUI)
             System.Windows.Forms.Application.DoEvents();

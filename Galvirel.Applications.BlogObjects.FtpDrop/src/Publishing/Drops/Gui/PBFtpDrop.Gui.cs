@@ -17,8 +17,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 		/// <summary>
 		/// Copies every control on the panel into the owning FtpDrop, then raises doSave. A parse
 		/// failure part-way stops the copy and leaves earlier fields written and later ones
-		/// unchanged. The error is shown in a message box, and doSave is still raised afterwards,
-		/// so listeners can't tell a partial save from a full one.
+		/// unchanged. The error is shown in a message box and doSave is not raised, so the form
+		/// stays open for the value to be corrected.
 		/// </summary>
 		public void SaveConfig()
 		{
@@ -40,6 +40,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 				if (rdoShowArticlesA.Checked)
 				{
 					OFtpDrop.BlogPageSelectionType = ArticleSelection.SelectionType.RecentDate;
+					OFtpDrop.BlogPageSelectionValue = int.Parse(txtShowArticlesAC.Text);
+					OFtpDrop.BlogPageSelectionUnit = (ArticleSelection.SelectionValueTimeUnit) Enum.Parse(typeof(ArticleSelection.SelectionValueTimeUnit), cboShowArticlesAD.Text, true);
 					// The combo text has " or " stripped so a two-word caption can match a single
 					// enum name, matched case-insensitively. A caption that maps to no
 					// SelectionMode member throws and ends the save here.
@@ -185,9 +187,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 				OFtpDrop.ArticleSubdirName = txtArticleSubDirName.Text;
 				OFtpDrop.ArticleSubFileName = txtArticleSubFileName.Text;
 				
-				// When the subdirectory box is unchecked, None is set first. Options B and C are
-				// then tested outside the else chain, so a checked B or C button still overrides
-				// None.
+				// When the subdirectory box is unchecked, None is set and the option buttons are
+				// not read.
 				if (! cbCreateArticleSubDir.Checked)
 				{
 					OFtpDrop.ArticleSubdirNamingOption = FtpDrop.SubdirectoryNamingOption.None;
@@ -197,11 +198,11 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 				{
 					OFtpDrop.ArticleSubdirNamingOption = FtpDrop.SubdirectoryNamingOption.Directory;
 				}
-				if (rdoArticleSubDirOptionB.Checked)
+				else if (rdoArticleSubDirOptionB.Checked)
 				{
 					OFtpDrop.ArticleSubdirNamingOption = FtpDrop.SubdirectoryNamingOption.Defined;
 				}
-				if (rdoArticleSubDirOptionC.Checked)
+				else if (rdoArticleSubDirOptionC.Checked)
 				{
 					OFtpDrop.ArticleSubdirNamingOption = FtpDrop.SubdirectoryNamingOption.Both;
 				}
@@ -236,6 +237,7 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 			if(doSave != null)
 			{
@@ -244,8 +246,8 @@ namespace Galvirel.Applications.BlogObjects.Publishing.Drops.Gui
 		}
 
 		/// <summary>
-		/// SaveConfig shows its own errors and doesn't return a result, so this handler clears
-		/// bCancel even when the save failed part-way.
+		/// SaveConfig shows its own errors and doesn't return a result; after a failed save the
+		/// form stays open, not cancelled.
 		/// </summary>
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{

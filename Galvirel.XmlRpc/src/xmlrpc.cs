@@ -547,7 +547,7 @@ namespace Galvirel.XmlRpc
 					"               </member>\r\n" +
 					"            <member>\r\n" +
 					"               <name>faultString</name>\r\n" +
-					"               <value><string>" + System.Security.SecurityElement.Escape(this.FaultString) + "</string></value>\r\n" +
+					"               <value>" + new XmlRpcString(this.FaultString).ToXml() + "</value>\r\n" +
 					"               </member>\r\n" +
 					"            </struct>\r\n" +
 					"         </value>\r\n" +
